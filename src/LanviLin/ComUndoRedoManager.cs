@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace LanviLin
+namespace MuLogical
 {
     public class ComUndoRedoManager
     {

@@ -1,4 +1,4 @@
-namespace LanviLin
+namespace MuLogical
 {
     /// <summary>
     /// 設定ファイルのBase

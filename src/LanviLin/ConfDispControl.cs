@@ -1,4 +1,4 @@
-namespace LanviLin
+namespace MuLogical
 {
     public class ConfDispControl : ConfBase
     {
@@ -14,7 +14,7 @@ namespace LanviLin
         //***********************************************************************
         //公開メンバ変数
 
-        public LanviLinMid.MidDefs.EnContType _enContType;
+        public MuLogicalMid.MidDefs.EnContType _enContType;
         /// <summary>
         /// Control curves are drawn as lines by default, and pitch curves as a fill (see
         /// ConfDispState).

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Windows;
-using LanviLinWpf;
+using MuLogicalWpf;
 
-namespace LanviLin
+namespace MuLogical
 {
     /// <summary>
     /// Window sizes, zoom rates and display options restored at start-up. Per ConfBase, it needs a
@@ -23,7 +23,7 @@ namespace LanviLin
         public int _iMainHeight = 700;
         public int _iMainWidth = 900;
 
-        public LanviLinEditUserControl.EnEffectLineType _enMidEffectLineType;
+        public MuLogicalEditUserControl.EnEffectLineType _enMidEffectLineType;
         public ConfDispControl.EnEffectDrawType _enPitchEffectDrawType = ConfDispControl.EnEffectDrawType.EnEffectDrawType_Fill;
 
         public bool _isChildMax;

@@ -1,4 +1,4 @@
-namespace LanviLin
+namespace MuLogical
 {
     partial class DFScoreForm
     {
@@ -18,7 +18,7 @@ namespace LanviLin
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DFScoreForm));
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.elementHost1 = new System.Windows.Forms.Integration.ElementHost();
-            this.dfScoreControl1 = new LanviLinWpf.DFScoreControl();
+            this.dfScoreControl1 = new MuLogicalWpf.DFScoreControl();
             this.panel1 = new System.Windows.Forms.Panel();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.toolStripTickCombo = new System.Windows.Forms.ToolStripComboBox();
@@ -100,7 +100,7 @@ namespace LanviLin
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.Integration.ElementHost elementHost1;
-        private LanviLinWpf.DFScoreControl dfScoreControl1;
+        private MuLogicalWpf.DFScoreControl dfScoreControl1;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripComboBox toolStripTickCombo;
     }

@@ -3,9 +3,9 @@ using System.Drawing;
 using System.Media;
 using System.Windows.Forms;
 
-namespace LanviLin
+namespace MuLogical
 {
-    public partial class DFScoreForm : LanviLinMultiTrckChildForm
+    public partial class DFScoreForm : MuLogicalMultiTrckChildForm
     {
         public DFScoreForm()
         {
@@ -92,7 +92,7 @@ namespace LanviLin
             }
         }
 
-        protected override LanviLinWpf.LanviLinUserControl getUserControl()
+        protected override MuLogicalWpf.MuLogicalUserControl getUserControl()
         {
             return dfScoreControl1;
         }
@@ -254,12 +254,12 @@ namespace LanviLin
         {
             // Drops are passed to the main window so that dropping a file here behaves as it does
             // there.
-            ComDatas._oLanviLin.LanviLin_DragDrop(sender, e);
+            ComDatas._oMuLogical.MuLogical_DragDrop(sender, e);
         }
 
         private void DFScoreForm_DragEnter(object sender, DragEventArgs e)
         {
-            ComDatas._oLanviLin.LanviLin_DragEnter(sender, e);
+            ComDatas._oMuLogical.MuLogical_DragEnter(sender, e);
         }
 
 

@@ -1,4 +1,4 @@
-namespace LanviLin
+namespace MuLogical
 {
     partial class DFSetAnalySepaForm
     {
@@ -76,7 +76,7 @@ namespace LanviLin
             this.checkBoxMinus9 = new System.Windows.Forms.CheckBox();
             this.groupBoxScale = new System.Windows.Forms.GroupBox();
             this.elementHost2 = new System.Windows.Forms.Integration.ElementHost();
-            this.dfLogiScoreControl2 = new LanviLinWpf.DFLogiScoreControl();
+            this.dfLogiScoreControl2 = new MuLogicalWpf.DFLogiScoreControl();
             this.comboBoxScaleType = new System.Windows.Forms.ComboBox();
             this.radioButtonChordList = new System.Windows.Forms.RadioButton();
             this.comboBoxChord = new System.Windows.Forms.ComboBox();
@@ -86,7 +86,7 @@ namespace LanviLin
             this.labelArtiName = new System.Windows.Forms.Label();
             this.panel2 = new System.Windows.Forms.Panel();
             this.elementHost1 = new System.Windows.Forms.Integration.ElementHost();
-            this.dfLogiScoreControl1 = new LanviLinWpf.DFLogiScoreControl();
+            this.dfLogiScoreControl1 = new MuLogicalWpf.DFLogiScoreControl();
             this.panel1.SuspendLayout();
             this.groupBoxManual.SuspendLayout();
             this.groupBoxFract.SuspendLayout();
@@ -577,7 +577,7 @@ namespace LanviLin
 
         private System.Windows.Forms.Button buttonSet;
         private System.Windows.Forms.Integration.ElementHost elementHost1;
-        private LanviLinWpf.DFLogiScoreControl dfLogiScoreControl1;
+        private MuLogicalWpf.DFLogiScoreControl dfLogiScoreControl1;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Label labelChord2;
         private System.Windows.Forms.Label labelChord;
@@ -589,7 +589,7 @@ namespace LanviLin
         private System.Windows.Forms.Label labelArtiName;
         private System.Windows.Forms.GroupBox groupBoxScale;
         private System.Windows.Forms.Integration.ElementHost elementHost2;
-        private LanviLinWpf.DFLogiScoreControl dfLogiScoreControl2;
+        private MuLogicalWpf.DFLogiScoreControl dfLogiScoreControl2;
         private System.Windows.Forms.ComboBox comboBoxScaleType;
         private System.Windows.Forms.GroupBox groupBox3;
         private System.Windows.Forms.RadioButton radio7thMajor;

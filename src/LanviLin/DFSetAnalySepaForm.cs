@@ -1,10 +1,10 @@
 using System;
 using System.Windows;
 using System.Windows.Forms;
-using LanviLinWpf;
+using MuLogicalWpf;
 using SysaZo;
 
-namespace LanviLin
+namespace MuLogical
 {
     /// <summary>
     /// analysisで作成された音程区切りデータを編集するクラスのコントロール
@@ -332,7 +332,7 @@ namespace LanviLin
 
                 // Articulation is taken from the file at the segment's start time; with none
                 // found, number 0 and major are used.
-                LanviLinMid.MidMetaData oArti = ComDatas._oDawFile.getArti(_oEditSepaData._lStartTime);
+                MuLogicalMid.MidMetaData oArti = ComDatas._oDawFile.getArti(_oEditSepaData._lStartTime);
                 if (oArti != null)
                 {
                     sArtiNum = oArti._sArtiNum;

@@ -242,7 +242,7 @@ namespace MuLogical
         /// <param name="sClassName">クラス名です。</param>
         /// <param name="sMethodName">メソッド名です。</param>
         /// <param name="sAddInfo">追加情報です。</param>
-        public static void writeTraceThread(ComOperation.EnStartEndState enStartEndState, String sLockName, String sClassName, String sMethodName, String sAddInfo)
+        public static void writeTraceThread(ComOperation.EnStartEndState enStartEndState, String sLockName, String sClassName, String sMethodName, String sAddInfo = "")
         {
             // Writes one fixed-width line per lock start or end, tagged with the thread ID, so
             // lock order across threads can be traced in the log.

@@ -130,7 +130,7 @@ namespace MuLogical
     private void timeChangeEnvt(Int64 lTime)
     {
       // そのポイントのアーティキュレーションを楽譜に反映
-      MidArtiData oArtiData = ComDatas._oDawFile.getArti((long)dfSetMidPattern1Control.dfSetTimeControlStart.numericTime.Value);
+      MidMetaData oArtiData = ComDatas._oDawFile.getArti((long)dfSetMidPattern1Control.dfSetTimeControlStart.numericTime.Value);
       dfLogiScoreControl1._oMidArtiData = oArtiData;
       // Any change of range drops the chord picked earlier, so step 1 analyses the new notes again
       // instead of keeping a stale chord.
@@ -375,7 +375,7 @@ namespace MuLogical
             string strArtiNote = "";
 
             // 表示用音名を取得
-            MidArtiData oArtiData = dfLogiScoreControl1._oMidArtiData;
+            MidMetaData oArtiData = dfLogiScoreControl1._oMidArtiData;
             if (oArtiData != null)
             {
               iArtiNum = oArtiData._sArtiNum;

@@ -1,4 +1,3 @@
-using DawWrapper;
 using SysaZo;
 using System;
 using System.IO;
@@ -6,7 +5,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using MuLogicalMid;
-using MuLogicalDaw;
 using System.Text;
 using System.Diagnostics;
 

@@ -1,4 +1,4 @@
-using MuLogical.MuLogicalMid;
+using MuLogicalMid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -226,7 +226,7 @@ namespace MuLogical {
         }
 
         private void DFTrckListForm_DragEnter(object sender, DragEventArgs e) {
-            ComDatas._oMuLogical.MuLogical_DragDrop( sender, e );
+            ComDatas._oMuLogical.MuLogical_DragEnter( sender, e );
         }
     }
 }

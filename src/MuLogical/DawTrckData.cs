@@ -297,7 +297,7 @@ namespace MuLogical
 				// program change has been seen, so only the first patch setting is captured.
 				// Copies are made and set to time 0 so the originals are left unchanged.
 				if ((oMidChannelData._enChType == MidDefs.EnChType.EnChType_Change && oMidProgramChangeData != null) ||
-					(oMidChannelData._enChType == MidDefs.EnChType.EnChType_Control && MidDefs.EnContType.EnContType_BankH == oMidChannelData._enContType && oMidProgramChangeData != null && oMidBankHData != null) ||
+					(oMidChannelData._enChType == MidDefs.EnChType.EnChType_Control && MidDefs.EnContType.EnContType_BankM == oMidChannelData._enContType && oMidProgramChangeData != null && oMidBankHData != null) ||
 					(oMidChannelData._enChType == MidDefs.EnChType.EnChType_Control && MidDefs.EnContType.EnContType_BankL == oMidChannelData._enContType && oMidProgramChangeData != null && oMidBankLData != null))
 				{
 					break;
@@ -309,7 +309,7 @@ namespace MuLogical
 					oMidProgramChangeData.copy(oMidChannelData);
 					oMidProgramChangeData._lTime = 0;
 				}
-				else if (oMidChannelData._enChType == MidDefs.EnChType.EnChType_Control && MidDefs.EnContType.EnContType_BankH == oMidChannelData._enContType)
+				else if (oMidChannelData._enChType == MidDefs.EnChType.EnChType_Control && MidDefs.EnContType.EnContType_BankM == oMidChannelData._enContType)
 				{
 					oMidBankHData = new MidChannelData(_oDawFile);
 					oMidBankHData.copy(oMidChannelData);
@@ -1071,7 +1071,7 @@ namespace MuLogical
 		{
 			// Bank select goes to the change list with program changes, so
 			// getFirstProgramChangeList can see all three kinds together.
-			if (MidDefs.EnContType.EnContType_BankH == oMidChannelData._enContType || MidDefs.EnContType.EnContType_BankL == oMidChannelData._enContType)
+			if (MidDefs.EnContType.EnContType_BankM == oMidChannelData._enContType || MidDefs.EnContType.EnContType_BankL == oMidChannelData._enContType)
 			{
 				addEvntData(_oMidChangeList, oMidChannelData, isLast);
 				return;

@@ -3,7 +3,6 @@ using MuLogical;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using MuLogicalCtrl;
 
 namespace MuLogicalVst
 {

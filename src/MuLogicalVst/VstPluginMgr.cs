@@ -408,7 +408,7 @@ namespace MuLogicalVst
             // is being handed over.
             lock (ComDatas._oSyncVstSet)
             {
-                if ((oMidEvntData._oTrckData != null) && (oMidEvntData._oTrckData._enPlayType == DawTrckData.EnPlayType.EnPlayType_Play))
+                if ((oMidEvntData._oTrckData != null) && (oMidEvntData._oTrckData._enPlayType == DawTrckData.EnPlayType.EnPlayType_Mid))
                 {
                     // Events are queued only while the engine is running; when it is stopped they
                     // are dropped and false is returned.

@@ -1,14 +1,12 @@
 using MuLogical;
 using MuLogicalMid;
 using SysaZo;
-using MuLogicalXml;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using static MuLogical.ComDefines;
 
 namespace MuLogicalWpf
 {

@@ -1,6 +1,5 @@
 using MuLogicalMid;
 using System.Collections.Generic;
-using static MuLogical.ComDefines;
 
 namespace MuLogicalWpf
 {

@@ -26,7 +26,7 @@ namespace MuLogicalWpf
         /// <summary>
         /// Bit values, like EnNoteMark.
         /// </summary>
-        EnShiftType_None  = 0x00000000, // 指定無し
+        EnShiftType_NoSetting = 0x00000000, // 指定無し
         EnShiftType_Left  = 0x00000001, // 左に指定
         EnShiftType_Right = 0x00000002, // 右に指定
     };

@@ -1,6 +1,6 @@
 using System;
 
-using LanviLin;
+using MuLogical;
 
 namespace SysaZo {
 	public

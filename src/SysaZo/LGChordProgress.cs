@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.IO;
 
-using LanviLin;
+using MuLogical;
 
 namespace SysaZo {
 	public
