@@ -639,7 +639,7 @@ namespace MuLogical
                 }
                 if (!Directory.Exists(ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder))
                 {
-                    throw new MagentaException(string.Format(MagentaException.DF_MSG_NOT_EXIST_MAGENTA_FIRST_MELO_FOLDER, ComDatas._oConfManager._oOption._sMegentaDataFolder), MessageBoxIcon.Exclamation);
+                    throw new MagentaException(string.Format(MagentaException.DF_MSG_NOT_EXIST_MAGENTA_FIRST_MELO_FOLDER, ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder), MessageBoxIcon.Exclamation);
                 }
                 // These subfolder names are shared with getOutputDir, so a new type needs an entry
                 // in both places.

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using MuLogical;
 using MuLogicalMid;
 using static MuLogicalMid.MidDefs;
-using static MuLogicalMid.MidFormat.MidTrckInstrumentSet;
-using static MuLogicalMid.MidFormat;
 using static SysaZo.LGTheoryDefs;
 
 namespace SysaZo

@@ -176,6 +176,36 @@ namespace SysaZo
 
         //=======================================================================
         /// <summary>
+        /// 回避音(スケールの音程配列の添字: 添字iはi番目の音程を進んだ後の度数)
+        /// </summary>
+        //=======================================================================
+        /// <summary>
+        /// 1オクターブの半音数
+        /// </summary>
+        public const int NUMBER_12 = 12;
+
+        /// <summary>
+        /// 短2度(♭9)の回避音(Phrygian, Locrian)
+        /// </summary>
+        public const int EN_AVOID_CH = 0;
+
+        /// <summary>
+        /// 長3度の半音上の4度の回避音(Ionian, Mixo-Lydian 等)
+        /// </summary>
+        public const int EN_AVOID_CD = 2;
+
+        /// <summary>
+        /// 8音スケールの長3度の半音上の4度の回避音(Spanish 8)
+        /// </summary>
+        public const int EN_AVOID_EF = 3;
+
+        /// <summary>
+        /// 5度の上の6度(♭13/13)の回避音(Dorian, Aeolian, Harmonic Minor 等)
+        /// </summary>
+        public const int EN_AVOID_F = 4;
+
+        //=======================================================================
+        /// <summary>
         /// Scale番号区分
         /// </summary>
         //=======================================================================
