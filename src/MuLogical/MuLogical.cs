@@ -52,7 +52,7 @@ namespace MuLogical
 
             //ディレクトリ
             ComDatas._oMuLogical = this;
-            ComDatas._sExeDir = Application.StartupPath;
+            ComDatas._sExeDir = Path.GetDirectoryName(typeof(MuLogical).Assembly.Location);
             ComDatas._sAppDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "MuLogical");
             Directory.CreateDirectory(ComDatas._sAppDir);
             ComDatas._sDeskDir = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
