@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -60,6 +61,20 @@ namespace MuLogical.Tests
         public T Ui<T>(Func<T> oFunc)
         {
             return (T)_oMain.Invoke(oFunc);
+        }
+
+        /// <summary>メインウインドウのメニュー・ボタンをクリックします。(UIスレッドから)</summary>
+        public void click(string sItemName)
+        {
+            object oItem = typeof(MuLogical).GetField(sItemName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_oMain);
+            if (oItem is ToolStripSplitButton)
+            {
+                ((ToolStripSplitButton)oItem).PerformButtonClick();
+            }
+            else
+            {
+                ((ToolStripItem)oItem).PerformClick();
+            }
         }
 
         /// <summary>条件が成り立つまで待ちます。</summary>
