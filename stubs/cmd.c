@@ -12,7 +12,9 @@
  * --input_midi files when interpolating, else middle C): the primer, then the primer
  * repeated up to the requested length, output k transposed by k-1 semitones (drums are
  * not transposed). Then it exits.
- * Paths keep their backslashes as parts of names, as the app writes them: a relative name
+ * Under MONO_IOMAP (which the README's commands set) the app's backslashes are folder
+ * separators, and so they are here: in the batch files' lines and in the /k argument.
+ * Without it, paths keep their backslashes as parts of names, as the app writes them: a relative name
  * is a name in the current folder or, as the app names files, the current folder, "\" and
  * the name. Mono's start of a program drops the backslashes
  * of its unquoted arguments; the batch file named so is found again by comparing the names
@@ -429,6 +431,24 @@ static int write_midi(const char *path, const struct notes *ns, double qpm)
     return fclose(f) == 0;
 }
 
+/* Under MONO_IOMAP, the file that `path` named before Mono dropped its last backslash: its
+ * last part split at some point into a folder and a name. */
+static int restore_iomap(const char *path, char *out)
+{
+    const char *base = strrchr(path, '/');
+    size_t at, i;
+
+    base = base == NULL ? path : base + 1;
+    at = (size_t)(base - path);
+    for (i = at + 1; i < strlen(path); i++) {
+        snprintf(out, PATH_SIZE, "%.*s/%s", (int)i, path, path + i);
+        if (file_exists(out)) {
+            return 1;
+        }
+    }
+    return 0;
+}
+
 /* mkdir -p of a folder named as the app names it (backslashes are parts of names). */
 static void make_dirs(const char *dir)
 {
@@ -709,6 +729,13 @@ static void run_batch(const char *path, int depth)
             }
         }
         *t = '\0';
+        if (getenv("MONO_IOMAP") != NULL) {
+            for (s = buf; *s; s++) {
+                if (*s == '\\') {
+                    *s = '/';
+                }
+            }
+        }
         len = strlen(buf);
         /* A line ending in "^" goes on on the next line. */
         more = len > 0 && buf[len - 1] == '^';
@@ -764,7 +791,7 @@ int main(int argc, char **argv)
             }
         }
         /* A batch file named with its backslashes dropped on the way here. */
-        if (!file_exists(command) && restore_backslashes(command, path)) {
+        if (!file_exists(command) && (getenv("MONO_IOMAP") != NULL ? restore_iomap(command, path) : restore_backslashes(command, path))) {
             LOG("%s is %s", command, path);
             snprintf(command, sizeof(command), "%s", path);
         }

@@ -368,6 +368,8 @@ namespace MuLogical
             setUndoRedoEnabled();
             _isEdit = false;
             setTopText();
+            //録音トラックは最初のチャンネルトラック
+            ComDatas._oPlayControlMgr._iRecordTrckIndex = ComDatas._oDawFile._oTrckDataList.FindIndex(o => o._usChannelNo != 127);
             ComDatas._oDawFile.matchingPluginInfoAndSend();
             foreach (MuLogicalChildForm oChildForm in getChildForms())
             {

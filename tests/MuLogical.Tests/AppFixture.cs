@@ -23,7 +23,10 @@ namespace MuLogical.Tests
             Directory.CreateDirectory(_sWorkDir);
             // The settings, the song folder and the stand-ins' logs all go under the work folder.
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_sWorkDir, "config"));
-            Environment.SetEnvironmentVariable("HOME", _sWorkDir);
+            foreach (string sName in new[] { "MIDI_LOG", "MIDI_IN", "HOST_LOG", "CMD_LOG", "USER32_LOG", "KERNEL32_LOG" })
+            {
+                Environment.SetEnvironmentVariable("MULOGICAL_" + sName, Path.Combine(_sWorkDir, sName.ToLower() + ".txt"));
+            }
 
             ManualResetEvent oShown = new ManualResetEvent(false);
             Exception oStartError = null;
@@ -63,18 +66,101 @@ namespace MuLogical.Tests
             return (T)_oMain.Invoke(oFunc);
         }
 
+        /// <summary>メインウインドウのメニュー・ボタンを返します。</summary>
+        public ToolStripItem item(string sItemName)
+        {
+            return (ToolStripItem)typeof(MuLogical).GetField(sItemName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_oMain);
+        }
+
         /// <summary>メインウインドウのメニュー・ボタンをクリックします。(UIスレッドから)</summary>
         public void click(string sItemName)
         {
-            object oItem = typeof(MuLogical).GetField(sItemName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_oMain);
+            ToolStripItem oItem = item(sItemName);
             if (oItem is ToolStripSplitButton)
             {
                 ((ToolStripSplitButton)oItem).PerformButtonClick();
             }
             else
             {
-                ((ToolStripItem)oItem).PerformClick();
+                oItem.PerformClick();
             }
+        }
+
+        /// <summary>
+        /// 処理を実行し、その間に開いたモーダル画面(メッセージボックス、ファイル選択)に答えます。(UIスレッドから)
+        /// oAnswerは開いている画面ごとに呼ばれ、答えたらtrueを返します。
+        /// </summary>
+        public void runModal(Action oAction, Func<Form, bool> oAnswer)
+        {
+            System.Windows.Forms.Timer oTimer = new System.Windows.Forms.Timer();
+            oTimer.Interval = 100;
+            oTimer.Tick += (sender, e) =>
+            {
+                foreach (Form oOpenForm in Application.OpenForms)
+                {
+                    if (oOpenForm.Modal && oAnswer(oOpenForm))
+                    {
+                        oTimer.Stop();
+                        return;
+                    }
+                }
+            };
+            oTimer.Start();
+            try
+            {
+                oAction();
+            }
+            finally
+            {
+                oTimer.Stop();
+                oTimer.Dispose();
+            }
+        }
+
+        /// <summary>メッセージボックスならその文言を渡して答えます。</summary>
+        public static Func<Form, bool> answerMessageBox(DialogResult enAnswer, Action<string> oText)
+        {
+            return oForm =>
+            {
+                if (oForm.GetType().Name != "MessageBoxForm")
+                {
+                    return false;
+                }
+                oText((string)oForm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm));
+                oForm.DialogResult = enAnswer;
+                oForm.Close();
+                return true;
+            };
+        }
+
+        /// <summary>ファイル選択画面ならファイル名を入れて決定します。</summary>
+        public static Func<Form, bool> answerFileDialog(string sFileName)
+        {
+            return oForm =>
+            {
+                if (oForm.GetType().Name != "DialogForm")
+                {
+                    return false;
+                }
+                object oDialog = oForm.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oDialog)).Text = sFileName;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oDialog)).PerformClick();
+                return true;
+            };
+        }
+
+        /// <summary>スタンドインのログ(無ければ空)を返します。</summary>
+        public string log(string sName)
+        {
+            string sPath = Path.Combine(_sWorkDir, sName + ".txt");
+            return File.Exists(sPath) ? File.ReadAllText(sPath) : "";
+        }
+
+        /// <summary>新しい曲にします。(UIスレッドから)</summary>
+        public void newSong()
+        {
+            _oMain._isEdit = false;
+            click("toolStripMenuNew");
         }
 
         /// <summary>条件が成り立つまで待ちます。</summary>

@@ -32,8 +32,7 @@ namespace MuLogical.Tests
         private DawTrckData setUpSong()
         {
             // メインウインドウの新規作成で、テンポ・リズムトラックとチャンネル1のトラックの曲になる
-            _oApp._oMain._isEdit = false;
-            _oApp.click("toolStripMenuNew");
+            _oApp.newSong();
             ComDatas._oLGFileManager._oChordProgressList.Clear();
             ComDatas._oLGFileManager._oMidPatternList.Clear();
             return ComDatas._oDawFile._oTrckDataList[1];
@@ -41,37 +40,12 @@ namespace MuLogical.Tests
 
         /// <summary>
         /// ボタンの処理を呼びます。その間に開いたメッセージボックスはenAnswerで閉じ、その文言を返します（開かなければnull）。
-        /// Monoのメッセージボックスはフォームなので、開いているフォームから探します。
         /// </summary>
-        private static string click(Form oForm, string sHandlerName, DialogResult enAnswer)
+        private string click(Form oForm, string sHandlerName, DialogResult enAnswer)
         {
             string sMessage = null;
-            Timer oTimer = new Timer();
-            oTimer.Interval = 100;
-            oTimer.Tick += (sender, e) =>
-            {
-                foreach (Form oOpenForm in Application.OpenForms)
-                {
-                    if (oOpenForm.GetType().Name == "MessageBoxForm")
-                    {
-                        oTimer.Stop();
-                        sMessage = (string)oOpenForm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oOpenForm);
-                        oOpenForm.DialogResult = enAnswer;
-                        oOpenForm.Close();
-                        return;
-                    }
-                }
-            };
-            oTimer.Start();
-            try
-            {
-                oForm.GetType().GetMethod(sHandlerName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oForm, new object[] { null, EventArgs.Empty });
-            }
-            finally
-            {
-                oTimer.Stop();
-                oTimer.Dispose();
-            }
+            _oApp.runModal(() => oForm.GetType().GetMethod(sHandlerName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oForm, new object[] { null, EventArgs.Empty }),
+                AppFixture.answerMessageBox(enAnswer, sText => sMessage = sText));
             return sMessage;
         }
 
@@ -216,6 +190,8 @@ namespace MuLogical.Tests
                 oMidPatternData.setMidEvntListMap(oPatternEvntList, 0, lBeatTime * 4, 0, false, 0, 0, oChordProgress._oChordList[0]);
                 ComDatas._oLGFileManager._oMidPatternList.Add(oMidPatternData);
                 DFLogiReflectMidPatternForm oForm = new DFLogiReflectMidPatternForm(192, 2);
+                // 表示中だけ演奏終了の通知先になる(OKで閉じると外れる)
+                oForm.Show();
 
                 Assert.Null(click(oForm, "buttonOK_Click", DialogResult.OK));
                 Assert.Equal(DialogResult.OK, oForm.DialogResult);

@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MuLogicalMid;
+using Xunit;
+
+namespace MuLogical.Tests
+{
+    /// <summary>
+    /// The jobs that go out to the MIDI device, the VST host and Magenta (the stand-ins of stubs/).
+    /// </summary>
+    [Collection("App")]
+    public class DeviceTests
+    {
+        private readonly AppFixture _oApp;
+
+        public DeviceTests(AppFixture oApp)
+        {
+            _oApp = oApp;
+        }
+
+        private static void invoke(object oForm, string sHandlerName)
+        {
+            oForm.GetType().GetMethod(sHandlerName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oForm, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void StartOpensTheMidiDeviceAndTheHost()
+        {
+            Assert.Contains("midiOutOpen device=0", _oApp.log("midi_log"));
+            Assert.Contains("InitReq", _oApp.log("host_log"));
+            Assert.True(ComDatas._oVstPluginMgr._isHostProcess);
+        }
+
+        [Fact]
+        public void PlayToTheEndSendsTheNotesAndStops()
+        {
+            _oApp.Ui(() =>
+            {
+                _oApp.newSong();
+                DawTrckData oTrck = ComDatas._oDawFile._oTrckDataList[1];
+                oTrck.addEvntData(DawTrckData.makeNoteData(ComDatas._oDawFile, 0, 120, 0, 0x3C, 0x64), false);
+                oTrck.addEvntData(DawTrckData.makeNoteData(ComDatas._oDawFile, 120, 240, 0, 0x40, 0x64), false);
+                _oApp.click("toolStripPlay");
+            });
+            Assert.True(_oApp.WaitFor(() => _oApp.Ui(() => ComDatas._oPlayControlMgr._enPlayState == ComPlayControlMgr.EnPlayState.EnPlayState_Stop), 20000));
+            // setMusicPlaySet comes from the timer thread through BeginInvoke.
+            Assert.True(_oApp.WaitFor(() => _oApp.Ui(() => _oApp.item("toolStripPlay").Enabled)));
+            string sLog = _oApp.log("midi_log");
+            Assert.Contains("midiOutShortMsg 90 3C 64", sLog);
+            Assert.Contains("midiOutShortMsg 90 40 64", sLog);
+            Assert.Matches("midiOutShortMsg (80 3C|90 3C 00)", sLog);
+            Assert.Matches("midiOutShortMsg (80 40|90 40 00)", sLog);
+        }
+
+        [Fact]
+        public void RecordingTakesTheFedInput()
+        {
+            _oApp.Ui(() =>
+            {
+                _oApp.newSong();
+                // The options dialog lists the stand-in devices; OK opens the input.
+                DFConfOptionForm oOption = new DFConfOptionForm();
+                ComboBox oInDevice = (ComboBox)typeof(DFConfOptionForm).GetField("comboBoxInDevice", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oOption);
+                Assert.Equal("MuLogical stand-in MIDI in", oInDevice.Items[0]);
+                invoke(oOption, "buttonOK_Click");
+                _oApp.click("toolStripRecord");
+            });
+            string sTmp = Path.Combine(_oApp._sWorkDir, "midi_in.tmp");
+            File.WriteAllText(sTmp, "0 90 3C 64\n300 80 3C 00\n");
+            File.Move(sTmp, Path.Combine(_oApp._sWorkDir, "midi_in.txt"));
+            Assert.True(_oApp.WaitFor(() => _oApp.log("midi_log").Contains("midiIn fed 2 messages")));
+            _oApp.Ui(() =>
+            {
+                _oApp.click("toolStripStop");
+                MidChannelData oNote = (MidChannelData)ComDatas._oDawFile._oTrckDataList[1]._oMidNoteOnList.Single();
+                Assert.Equal(0x3C, oNote._usNote);
+                Assert.True(oNote._oMidOffChannelData._lTime > oNote._lTime);
+            });
+        }
+
+        [Fact]
+        public void PluginFolderWithTwoDllsGivesTwoPlugins()
+        {
+            string sDir = Path.Combine(_oApp._sWorkDir, "vst");
+            Directory.CreateDirectory(sDir);
+            File.WriteAllText(Path.Combine(sDir, "Synth.dll"), "");
+            File.WriteAllText(Path.Combine(sDir, "Delay.dll"), "");
+            File.WriteAllText(Path.Combine(sDir, "readme.txt"), "");
+            _oApp.Ui(() =>
+            {
+                DFVstPluginForm oForm = new DFVstPluginForm();
+                ((ListBox)typeof(DFVstPluginForm).GetField("listBoxPluginDir", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm)).Items.Add(sDir);
+                invoke(oForm, "buttonPluginLoad_Click");
+                Assert.Equal(new[] { "Delay", "Synth" }, ComDatas._oVstPluginMgr._oVstPluginDataList.Select(o => o._sEffectName).OrderBy(s => s));
+            });
+        }
+    }
+}
