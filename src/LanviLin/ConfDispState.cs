@@ -23,7 +23,7 @@ namespace MuLogical
         public int _iMainHeight = 700;
         public int _iMainWidth = 900;
 
-        public MuLogicalEditUserControl.EnEffectLineType _enMidEffectLineType;
+        public MuLogicalWpf.EnEffectLineType _enMidEffectLineType;
         public ConfDispControl.EnEffectDrawType _enPitchEffectDrawType = ConfDispControl.EnEffectDrawType.EnEffectDrawType_Fill;
 
         public bool _isChildMax;

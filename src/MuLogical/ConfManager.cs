@@ -815,7 +815,7 @@ namespace MuLogical
 
 					else if (oReader.LocalName.Equals("MidEffectLineType"))
 					{
-						_oDispState._enMidEffectLineType = (MuLogicalWpf.MuLogicalEditUserControl.EnEffectLineType)int.Parse(oReader.ReadElementString());
+						_oDispState._enMidEffectLineType = (MuLogicalWpf.EnEffectLineType)int.Parse(oReader.ReadElementString());
 					}
 
 					else if (oReader.LocalName.Equals("PitchEffectDrawType"))

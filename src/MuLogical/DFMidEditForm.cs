@@ -60,15 +60,15 @@ namespace MuLogical
             }
 
 
-            if (ComDatas._oConfManager._oDispState._enMidEffectLineType == MuLogicalWpf.MuLogicalEditUserControl.EnEffectLineType.EnEffectLineType_Line)
+            if (ComDatas._oConfManager._oDispState._enMidEffectLineType == MuLogicalWpf.EnEffectLineType.EnEffectLineType_Line)
             {
                 toolStripEffectLine.Checked = true;
             }
-            else if (ComDatas._oConfManager._oDispState._enMidEffectLineType == MuLogicalWpf.MuLogicalEditUserControl.EnEffectLineType.EnEffectLineType_Curve1)
+            else if (ComDatas._oConfManager._oDispState._enMidEffectLineType == MuLogicalWpf.EnEffectLineType.EnEffectLineType_Curve1)
             {
                 toolStripEffectCurve1.Checked = true;
             }
-            else if (ComDatas._oConfManager._oDispState._enMidEffectLineType == MuLogicalWpf.MuLogicalEditUserControl.EnEffectLineType.EnEffectLineType_Curve2)
+            else if (ComDatas._oConfManager._oDispState._enMidEffectLineType == MuLogicalWpf.EnEffectLineType.EnEffectLineType_Curve2)
             {
                 toolStripEffectCurve2.Checked = true;
             }
@@ -717,7 +717,7 @@ namespace MuLogical
                     toolStripEffectCurve1.Checked = false;
                     toolStripEffectCurve2.Checked = false;
                     toolStripEffectLine.Checked = true;
-                    dfMidEditControl1._enEffectLineType = MuLogicalWpf.MuLogicalEditUserControl.EnEffectLineType.EnEffectLineType_Line;
+                    dfMidEditControl1._enEffectLineType = MuLogicalWpf.EnEffectLineType.EnEffectLineType_Line;
                 }
             }
             catch (Exception oException)
@@ -740,7 +740,7 @@ namespace MuLogical
                     toolStripEffectCurve1.Checked = true;
                     toolStripEffectCurve2.Checked = false;
                     toolStripEffectLine.Checked = false;
-                    dfMidEditControl1._enEffectLineType = MuLogicalWpf.MuLogicalEditUserControl.EnEffectLineType.EnEffectLineType_Curve1;
+                    dfMidEditControl1._enEffectLineType = MuLogicalWpf.EnEffectLineType.EnEffectLineType_Curve1;
                 }
             }
             catch (Exception oException)
@@ -763,7 +763,7 @@ namespace MuLogical
                     toolStripEffectCurve2.Checked = true;
                     toolStripEffectCurve1.Checked = false;
                     toolStripEffectLine.Checked = false;
-                    dfMidEditControl1._enEffectLineType = MuLogicalWpf.MuLogicalEditUserControl.EnEffectLineType.EnEffectLineType_Curve2;
+                    dfMidEditControl1._enEffectLineType = MuLogicalWpf.EnEffectLineType.EnEffectLineType_Curve2;
                 }
             }
             catch (Exception oException)

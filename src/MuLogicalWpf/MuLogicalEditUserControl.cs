@@ -17,19 +17,23 @@ using MuLogicalMid;
 
 namespace MuLogicalWpf
 {
+    /// <summary>
+    /// コントローラレーンのペン描画の線種(直線、曲線1、曲線2)
+    /// WPFのクラスに入れ子にすると、これを持つ設定クラスがMonoで読めないため名前空間に置く
+    /// </summary>
+    public enum EnEffectLineType
+    {
+        EnEffectLineType_Line,
+        EnEffectLineType_Curve1,
+        EnEffectLineType_Curve2,
+    }
+
     public abstract class MuLogicalEditUserControl : MuLogicalUserControl
     {
         public enum EnEditMode
         {
             EnEditMode_Cur,
             EnEditMode_Pen,
-        }
-
-        public enum EnEffectLineType
-        {
-            EnEffectLineType_Line,
-            EnEffectLineType_Curve1,
-            EnEffectLineType_Curve2,
         }
 
         protected enum EnSelectAreaType
