@@ -427,7 +427,7 @@ namespace MuLogicalWpf
 
         /// <summary>
         /// 音符の発音位置と長さを刻みに丸める
-        /// 3連符を含めるときは、始まりと終わりが3連符の刻みに近い方を3連符とする
+        /// 3連符を含めるときは、始まりと終わりが3連符の刻みに近く、3連符3つ分より短い音を3連符とする
         /// </summary>
         /// <param name="lOnTime">発音位置</param>
         /// <param name="lOffTime">消音位置</param>
@@ -444,8 +444,9 @@ namespace MuLogicalWpf
             {
                 long lStartTime3 = ComUtil.roundInputTimeUnit(lOnTime, (int)_lRoundTime3);
                 long lEndTime3 = ComUtil.roundInputTimeUnit(lOffTime, (int)_lRoundTime3);
-                // ずれが同じときは普通の音符
-                if (Math.Abs(lOnTime - lStartTime3) + Math.Abs(lOffTime - lEndTime3) < Math.Abs(lOnTime - lStartTime) + Math.Abs(lOffTime - lEndTime))
+                // ずれが同じときは普通の音符。3連符は3つ分の刻みより短い音だけ
+                if (Math.Abs(lOnTime - lStartTime3) + Math.Abs(lOffTime - lEndTime3) < Math.Abs(lOnTime - lStartTime) + Math.Abs(lOffTime - lEndTime)
+                    && lEndTime3 - lStartTime3 < _lRoundTime3 * 3)
                 {
                     lUnitTime = _lRoundTime3;
                     lStartTime = lStartTime3;
