@@ -226,7 +226,7 @@ namespace MuLogical {
       /// </summary>
       private void setParentStop() {
          if (_oDFLogiChordEditForm != null) {
-            _oDFLogiChordEditForm.setMusicPlaySet();
+            setChordEditFormStop();
             return;
          }
 
@@ -248,6 +248,13 @@ namespace MuLogical {
          _oParent.setMusicPlaySet();
       }
 
+      /// <summary>
+      /// コード編集画面の演奏ボタンを表示にする(WPFの画面なので、その時だけコンパイルされる別メソッド)
+      /// </summary>
+      [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+      private void setChordEditFormStop() {
+         _oDFLogiChordEditForm.setMusicPlaySet();
+      }
       /// <summary>
       /// 終了
       /// </summary>

@@ -97,5 +97,36 @@ namespace MuLogical.Tests
                 Assert.Equal(new[] { "Delay", "Synth" }, ComDatas._oVstPluginMgr._oVstPluginDataList.Select(o => o._sEffectName).OrderBy(s => s));
             });
         }
+        [Fact]
+        public void MagentaRunListsItsGeneratedFiles()
+        {
+            ConfOption oOption = ComDatas._oConfManager._oOption;
+            oOption._sMegentaExecFolder = Path.Combine(_oApp._sWorkDir, "magenta");
+            oOption._sMegentaDataFolder = Path.Combine(_oApp._sWorkDir, "magenta-data");
+            oOption._sMegentaFirstMeloFolder = Path.Combine(_oApp._sWorkDir, "magenta-melo");
+            foreach (string sDir in new[] { oOption._sMegentaExecFolder, oOption._sMegentaDataFolder, oOption._sMegentaFirstMeloFolder })
+            {
+                Directory.CreateDirectory(sDir);
+            }
+            File.WriteAllText(Path.Combine(oOption._sMegentaDataFolder, "basic_rnn.mag"), "");
+            string[] sOutputFiles = null;
+            _oApp.Ui(() => _oApp.runModal(() => _oApp.click("toolStripMenuMagenta"), oForm =>
+            {
+                if (!(oForm is DFMagentaForm))
+                {
+                    return false;
+                }
+                Func<string, object> control = sName => typeof(DFMagentaForm).GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm);
+                ((ComboBox)control("comboBoxType")).SelectedIndex = 0;
+                ((NumericUpDown)control("numericUpDownNumOutputs")).Value = 3;
+                invoke(oForm, "buttonExec_Click");
+                sOutputFiles = ((ListBox)control("listBoxOutputFile")).Items.Cast<string>().ToArray();
+                oForm.Close();
+                return true;
+            }));
+            Assert.Equal(3, sOutputFiles.Length);
+            Assert.All(sOutputFiles, s => Assert.EndsWith(".mid", s));
+            Assert.Contains("--num_outputs=3", _oApp.log("cmd_log"));
+        }
     }
 }
