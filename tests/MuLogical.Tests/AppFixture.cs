@@ -66,10 +66,22 @@ namespace MuLogical.Tests
             return (T)_oMain.Invoke(oFunc);
         }
 
+        /// <summary>画面の非公開のフィールド(コントロール)を返します。</summary>
+        public static T field<T>(object oForm, string sName)
+        {
+            return (T)oForm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm);
+        }
+
+        /// <summary>画面の非公開のイベント処理(ボタンのクリック等)を呼びます。</summary>
+        public static void invoke(object oForm, string sHandlerName)
+        {
+            oForm.GetType().GetMethod(sHandlerName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oForm, new object[] { null, EventArgs.Empty });
+        }
+
         /// <summary>メインウインドウのメニュー・ボタンを返します。</summary>
         public ToolStripItem item(string sItemName)
         {
-            return (ToolStripItem)typeof(MuLogical).GetField(sItemName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_oMain);
+            return field<ToolStripItem>(_oMain, sItemName);
         }
 
         /// <summary>メインウインドウのメニュー・ボタンをクリックします。(UIスレッドから)</summary>
@@ -126,7 +138,7 @@ namespace MuLogical.Tests
                 {
                     return false;
                 }
-                oText((string)oForm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm));
+                oText(field<string>(oForm, "msgbox_text"));
                 oForm.DialogResult = enAnswer;
                 oForm.Close();
                 return true;
@@ -142,7 +154,7 @@ namespace MuLogical.Tests
                 {
                     return false;
                 }
-                object oDialog = oForm.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm);
+                object oDialog = field<object>(oForm, "owner");
                 ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oDialog)).Text = sFileName;
                 ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oDialog)).PerformClick();
                 return true;

@@ -21,11 +21,6 @@ namespace MuLogical.Tests
             _oApp = oApp;
         }
 
-        private static void invoke(object oForm, string sHandlerName)
-        {
-            oForm.GetType().GetMethod(sHandlerName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oForm, new object[] { null, EventArgs.Empty });
-        }
-
         [Fact]
         public void StartOpensTheMidiDeviceAndTheHost()
         {
@@ -63,9 +58,9 @@ namespace MuLogical.Tests
                 _oApp.newSong();
                 // The options dialog lists the stand-in devices; OK opens the input.
                 DFConfOptionForm oOption = new DFConfOptionForm();
-                ComboBox oInDevice = (ComboBox)typeof(DFConfOptionForm).GetField("comboBoxInDevice", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oOption);
+                ComboBox oInDevice = AppFixture.field<ComboBox>(oOption, "comboBoxInDevice");
                 Assert.Equal("MuLogical stand-in MIDI in", oInDevice.Items[0]);
-                invoke(oOption, "buttonOK_Click");
+                AppFixture.invoke(oOption, "buttonOK_Click");
                 _oApp.click("toolStripRecord");
             });
             string sTmp = Path.Combine(_oApp._sWorkDir, "midi_in.tmp");
@@ -92,8 +87,8 @@ namespace MuLogical.Tests
             _oApp.Ui(() =>
             {
                 DFVstPluginForm oForm = new DFVstPluginForm();
-                ((ListBox)typeof(DFVstPluginForm).GetField("listBoxPluginDir", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm)).Items.Add(sDir);
-                invoke(oForm, "buttonPluginLoad_Click");
+                AppFixture.field<ListBox>(oForm, "listBoxPluginDir").Items.Add(sDir);
+                AppFixture.invoke(oForm, "buttonPluginLoad_Click");
                 Assert.Equal(new[] { "Delay", "Synth" }, ComDatas._oVstPluginMgr._oVstPluginDataList.Select(o => o._sEffectName).OrderBy(s => s));
             });
         }
@@ -116,11 +111,10 @@ namespace MuLogical.Tests
                 {
                     return false;
                 }
-                Func<string, object> control = sName => typeof(DFMagentaForm).GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm);
-                ((ComboBox)control("comboBoxType")).SelectedIndex = 0;
-                ((NumericUpDown)control("numericUpDownNumOutputs")).Value = 3;
-                invoke(oForm, "buttonExec_Click");
-                sOutputFiles = ((ListBox)control("listBoxOutputFile")).Items.Cast<string>().ToArray();
+                AppFixture.field<ComboBox>(oForm, "comboBoxType").SelectedIndex = 0;
+                AppFixture.field<NumericUpDown>(oForm, "numericUpDownNumOutputs").Value = 3;
+                AppFixture.invoke(oForm, "buttonExec_Click");
+                sOutputFiles = AppFixture.field<ListBox>(oForm, "listBoxOutputFile").Items.Cast<string>().ToArray();
                 oForm.Close();
                 return true;
             }));

@@ -44,17 +44,9 @@ namespace MuLogical.Tests
         private string click(Form oForm, string sHandlerName, DialogResult enAnswer)
         {
             string sMessage = null;
-            _oApp.runModal(() => oForm.GetType().GetMethod(sHandlerName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oForm, new object[] { null, EventArgs.Empty }),
+            _oApp.runModal(() => AppFixture.invoke(oForm, sHandlerName),
                 AppFixture.answerMessageBox(enAnswer, sText => sMessage = sText));
             return sMessage;
-        }
-
-        /// <summary>
-        /// フォームの非公開のコントロールを取得します。
-        /// </summary>
-        private static T getControl<T>(Form oForm, string sName)
-        {
-            return (T)oForm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm);
         }
 
         /// <summary>
@@ -95,8 +87,8 @@ namespace MuLogical.Tests
                 MidChannelData oNote = DawTrckData.makeNoteData(ComDatas._oDawFile, 96, 192, 0, 60, 100);
                 oTrckData.addEvntData(oNote, false);
                 DFSetNoteForm oForm = new DFSetNoteForm(oTrckData, oNote);
-                getControl<NumericUpDown>(oForm, "numericNote").Value = 64;
-                getControl<NumericUpDown>(oForm, "numericLength").Value = 48;
+                AppFixture.field<NumericUpDown>(oForm, "numericNote").Value = 64;
+                AppFixture.field<NumericUpDown>(oForm, "numericLength").Value = 48;
 
                 Assert.Null(click(oForm, "buttonSet_Click", DialogResult.OK));
                 MidChannelData oEdited = (MidChannelData)oTrckData._oMidNoteOnList.Single();
@@ -124,8 +116,8 @@ namespace MuLogical.Tests
                 oRhythmTrck.addEvntData(oLaterRhythm, false);
                 // 2小節目の途中にカーソルを置いて6/8にする
                 DFSetRhythmForm oForm = new DFSetRhythmForm(oRhythmTrck, lMeasureTime + 10);
-                getControl<DFSetRhythmControl>(oForm, "dfSetRhythmControl1").setNumerator(6);
-                getControl<DFSetRhythmControl>(oForm, "dfSetRhythmControl1").setDenominator(8);
+                AppFixture.field<DFSetRhythmControl>(oForm, "dfSetRhythmControl1").setNumerator(6);
+                AppFixture.field<DFSetRhythmControl>(oForm, "dfSetRhythmControl1").setDenominator(8);
 
                 Assert.Equal(MidDefs.DF_COMFIRM_RHYTHM_DEL, click(oForm, "buttonOK_Click", DialogResult.Yes));
                 Assert.Equal(new long[] { 0, lMeasureTime }, ComDatas._oDawFile._oRhythmList.Select(o => o._lTime));
@@ -141,7 +133,7 @@ namespace MuLogical.Tests
             {
                 DawTrckData oTrckData = setUpSong();
                 DFSetChannelNoForm oForm = new DFSetChannelNoForm(oTrckData);
-                getControl<NumericUpDown>(oForm, "numericChannel").Value = 10;
+                AppFixture.field<NumericUpDown>(oForm, "numericChannel").Value = 10;
 
                 Assert.Null(click(oForm, "buttonOK_Click", DialogResult.OK));
                 Assert.Equal(DialogResult.OK, oForm.DialogResult);
