@@ -965,6 +965,8 @@ namespace MuLogical
 
         public void childSetSoloMute(int iTrckNo, bool isSolo, bool isMute)
         {
+            // ソロ・ミュートはトラック情報でホストへ送る
+            ComDatas._oDawFile.getTrckData(iTrckNo)._oVstPluginTrckInfo.sendTrckInfo();
             foreach (MuLogicalChildForm oChildForm in getChildForms())
             {
                 oChildForm.setSoloMuteCallback(iTrckNo);
@@ -1050,6 +1052,8 @@ namespace MuLogical
             toolStripPlay.Enabled = true;
             toolStripRecord.Enabled = true;
             toolStripStop.Enabled = false;
+            // 録音の終わったプラグインの録音フラグを戻す
+            ComDatas._oDawFile.sendVstClearRecFlg();
             foreach (MuLogicalChildForm oChildForm in getChildForms())
             {
                 oChildForm.stopCallback();

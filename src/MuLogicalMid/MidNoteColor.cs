@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace MuLogicalMid
@@ -24,6 +25,45 @@ namespace MuLogicalMid
         public struct StDrumScore
         {
             public EnDrumScoreType _enDrumScoreType;
+            public ushort _usScoreNote;     //ト音記号の五線で書く位置(音符番号)
+        }
+
+        /// <summary> 譜面の位置を決めた打楽器の一番低い音符番号 </summary>
+        private const ushort DF_DRUM_SCORE_MIN = 35;
+
+        /// <summary>
+        /// General MIDIの打楽器(35～81)を書く位置(ト音記号の音符番号)
+        /// バスドラムは下から1番目の間(F4=65)、スネアは3番目の間(C5=72)、タムは下から上へ、
+        /// ハイハットは五線の上(G5=79、ペダルは下のD4=62)、シンバルはその上
+        /// </summary>
+        private static readonly ushort[] DF_DRUM_SCORE_NOTE = {
+            65, 65, 72, 72, 72, 72, 67, 79, 69, 62,     // 35 Acoustic Bass Drum ～ 44 Pedal Hi-Hat
+            71, 79, 74, 76, 81, 77, 77, 83, 77, 76,     // 45 Low Tom ～ 54 Tambourine
+            83, 76, 81, 74, 77, 76, 74, 72, 72, 69,     // 55 Splash ～ 64 Low Conga
+            74, 71, 76, 74, 79, 79, 81, 81, 77, 77,     // 65 High Timbale ～ 74 Long Guiro
+            76, 76, 74, 72, 72, 81, 81,                 // 75 Claves ～ 81 Open Triangle
+        };
+
+        /// <summary> ×の符頭で書く打楽器(ハイハット、シンバル、トライアングル) </summary>
+        private static readonly ushort[] DF_DRUM_HIHAT_NOTE = { 42, 44, 46, 49, 51, 52, 55, 57, 59, 80, 81 };
+
+        /// <summary>
+        /// 打楽器の音符番号から譜面の位置と符頭を取得(表に無い音は音の高さの位置)
+        /// </summary>
+        public static StDrumScore getDrumScore(ushort usNote)
+        {
+            StDrumScore stDrumScore;
+            stDrumScore._usScoreNote = usNote;
+            if (usNote >= DF_DRUM_SCORE_MIN && usNote - DF_DRUM_SCORE_MIN < DF_DRUM_SCORE_NOTE.Length)
+            {
+                stDrumScore._usScoreNote = DF_DRUM_SCORE_NOTE[usNote - DF_DRUM_SCORE_MIN];
+            }
+            stDrumScore._enDrumScoreType = EnDrumScoreType.EnDrumScoreType_Normal;
+            if (Array.IndexOf(DF_DRUM_HIHAT_NOTE, usNote) >= 0)
+            {
+                stDrumScore._enDrumScoreType = EnDrumScoreType.EnDrumScoreType_HiHat;
+            }
+            return stDrumScore;
         }
 
         /// <summary>

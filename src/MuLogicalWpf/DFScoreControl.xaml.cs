@@ -100,7 +100,7 @@ namespace MuLogicalWpf
         /// </summary>
         protected override long getTimeFromXPosition(double X)
         {
-            // 見出しの右端が表示中の先頭の時間
+            // 見出しは曲の先頭の前にあり、音符と一緒にスクロールする
             return (long)((X - _dHeaderWidth + _oScrollBarH.Value) * (double)_oDawFile._usTimeBase / _dTimeBaseWidth);
         }
 
@@ -213,7 +213,7 @@ namespace MuLogicalWpf
             // キャンバスを消したのでカーソル線も消えている
             _isCursorLineShow = false;
 
-            long lLeftTime = getTimeFromXPosition(_dHeaderWidth);
+            long lLeftTime = getTimeFromXPosition(0);
             long lRightTime = getTimeFromXPosition(canvasScore.ActualWidth);
             if (lLeftTime < 0)
             {
@@ -271,7 +271,7 @@ namespace MuLogicalWpf
             while (lMeasureTime <= lRightTime)
             {
                 double dLeft = getXPositionFromTime(lMeasureTime);
-                if (dLeft >= _dHeaderWidth)
+                if (dLeft >= 0)
                 {
                     Label oLabel = new Label();
                     oLabel.Content = string.Format("{0}", iMeasure);
@@ -358,10 +358,11 @@ namespace MuLogicalWpf
                 setChildElement(oLabel3, _dKeyHeight * 2, dRight - dLeft, dLeft, dTop - _dKeyHeight * 3, dTop);
             }
 
-            // 見出し(スクロールした音符の上に白地で描き、五線を通す)
+            // 見出し(曲の先頭の前に白地で描き、五線を通す)
+            double dHeaderLeft = getXPositionFromTime(0) - _dHeaderWidth;
             Rectangle oHeaderRect = new Rectangle();
             oHeaderRect.Fill = Brushes.White;
-            oHeaderRect.Margin = new Thickness(0, dTop - _dKeyMiddleHeight, 0, 0);
+            oHeaderRect.Margin = new Thickness(dHeaderLeft, dTop - _dKeyMiddleHeight, 0, 0);
             oHeaderRect.Width = _dHeaderWidth;
             oHeaderRect.Height = _dKeyHeight * 4 + _dKeyMiddleHeight * 2;
             canvasScore.Children.Add(oHeaderRect);
@@ -402,16 +403,16 @@ namespace MuLogicalWpf
             if (isTo)
             {
                 oImageClef.Source = _oScoreTo;
-                setChildElement(oImageClef, _dKeyHeight * 7.3, _dKeyHeight * 7.3, _dTimeHeaderWidth / 5, dTop - _dKeyHeight * 1.55, dTop);
+                setChildElement(oImageClef, _dKeyHeight * 7.3, _dKeyHeight * 7.3, dHeaderLeft + _dTimeHeaderWidth / 5, dTop - _dKeyHeight * 1.55, dTop);
             }
             else
             {
                 oImageClef.Source = _oScoreHe;
-                setChildElement(oImageClef, _dKeyHeight * 3.2, _dKeyHeight * 3.2, _dTimeHeaderWidth / 5, dTop, dTop);
+                setChildElement(oImageClef, _dKeyHeight * 3.2, _dKeyHeight * 3.2, dHeaderLeft + _dTimeHeaderWidth / 5, dTop, dTop);
             }
 
-            // 調号は表示の左端の時点のもの
-            MidMetaData oMidArtiData = _oDawFile.getArti(lLeftTime);
+            // 調号は曲の先頭のもの
+            MidMetaData oMidArtiData = _oDawFile.getArti(0);
             if (oMidArtiData != null)
             {
                 List<ushort> usArtiNoteList = new List<ushort>();
@@ -421,7 +422,7 @@ namespace MuLogicalWpf
                     enArtiNoteMark = EnNoteMark.EnNoteMark_Flat;
                 }
                 ComUtil.getArtiMark(oMidArtiData._sArtiNum, isTo, usArtiNoteList);
-                paintArti(enArtiNoteMark, usArtiNoteList, isTo, _dTimeHeaderWidth + _dArtiWidth, dTop);
+                paintArti(enArtiNoteMark, usArtiNoteList, isTo, dHeaderLeft + _dTimeHeaderWidth + _dArtiWidth, dTop);
             }
         }
 
@@ -524,6 +525,8 @@ namespace MuLogicalWpf
         {
             // 丸めた発音位置ごとに同時音にまとめる
             List<DFScoreNoteChord> oChordList = new List<DFScoreNoteChord>();
+            // 打楽器は譜面の位置で並べる
+            Func<ushort, ushort> getSortNote = usNote => oTrckData._isDrum ? MidNoteColor.getDrumScore(usNote)._usScoreNote : usNote;
             foreach (MidEvntData oMidEvntData in oTrckData._oMidNoteOnList)
             {
                 MidChannelData oMidChannelData = (MidChannelData)oMidEvntData;
@@ -576,12 +579,12 @@ namespace MuLogicalWpf
                 bool isInsert = false;
                 for (int iNo = 0; iNo < oScoreNoteChord._oNoteList.Count; iNo++)
                 {
-                    if (oScoreNoteChord._oNoteList[iNo]._usNote == oMidChannelData._usNote)
+                    if (getSortNote(oScoreNoteChord._oNoteList[iNo]._usNote) == getSortNote(oMidChannelData._usNote))
                     {
                         isInsert = true;
                         break;
                     }
-                    if (oScoreNoteChord._oNoteList[iNo]._usNote < oMidChannelData._usNote)
+                    if (getSortNote(oScoreNoteChord._oNoteList[iNo]._usNote) < getSortNote(oMidChannelData._usNote))
                     {
                         DFScoreNote oScoreNote = new DFScoreNote();
                         oScoreNote._usNote = oMidChannelData._usNote;
@@ -723,9 +726,16 @@ namespace MuLogicalWpf
                 sArti = oMidArtiData._sArtiNum;
                 isMinor = oMidArtiData._isMinor;
             }
-            bool isSharp = ComUtil.getIsSharp(sArti, isMinor, oScoreNote._usNote);
+            ushort usNote = oScoreNote._usNote;
+            if (oScoreNote._isDrum)
+            {
+                // 打楽器は音符番号ごとの位置と符頭で書く
+                oScoreNote._stDrumScroe = MidNoteColor.getDrumScore(oScoreNote._usNote);
+                usNote = oScoreNote._stDrumScroe._usScoreNote;
+            }
+            bool isSharp = ComUtil.getIsSharp(sArti, isMinor, usNote);
             bool isBlack = false;
-            getNotePosition(dTop, oScoreNote._usNote, isSharp, isTo, ref oScoreNote._dNoteTop, ref oScoreNote._iNotePosition, ref isBlack);
+            getNotePosition(dTop, usNote, isSharp, isTo, ref oScoreNote._dNoteTop, ref oScoreNote._iNotePosition, ref isBlack);
             oScoreNote._enNoteMark = EnNoteMark.EnNoteMark_None;
             if (oScoreNote._isDrum)
             {
@@ -949,7 +959,7 @@ namespace MuLogicalWpf
                 if (e.ChangedButton != MouseButton.Left) { return; }
                 Point oPoint = e.GetPosition(canvasScore);
                 // 見出しの上はカーソルにしない
-                if (oPoint.X < _dHeaderWidth) { return; }
+                if (oPoint.X < getXPositionFromTime(0)) { return; }
                 showCursor(oPoint);
             }
             catch (Exception ex)

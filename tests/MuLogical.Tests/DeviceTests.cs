@@ -2,8 +2,10 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using MuLogicalMid;
+using MuLogicalVst;
 using Xunit;
 
 namespace MuLogical.Tests
@@ -48,6 +50,40 @@ namespace MuLogical.Tests
             Assert.Contains("midiOutShortMsg 90 40 64", sLog);
             Assert.Matches("midiOutShortMsg (80 3C|90 3C 00)", sLog);
             Assert.Matches("midiOutShortMsg (80 40|90 40 00)", sLog);
+        }
+
+        [Fact]
+        public void StopClearsThePluginRecordFlagAtTheHost()
+        {
+            DawTrckData oTrck = null;
+            int iLogLength = 0;
+            _oApp.Ui(() =>
+            {
+                _oApp.newSong();
+                oTrck = ComDatas._oDawFile._oTrckDataList[1];
+                oTrck._oVstPluginTrckInfo._enVstRecType = VstPluginDefs.EnVstRecType.EnVstRecType_Audio;
+                _oApp.click("toolStripPlay");
+                iLogLength = _oApp.log("host_log").Length;
+                _oApp.click("toolStripStop");
+            });
+            Assert.True(_oApp.WaitFor(() => _oApp.Ui(() => _oApp.item("toolStripPlay").Enabled)));
+            Assert.Equal(VstPluginDefs.EnVstRecType.EnVstRecType_None, oTrck._oVstPluginTrckInfo._enVstRecType);
+            Assert.True(_oApp.WaitFor(() => Regex.IsMatch(_oApp.log("host_log").Substring(iLogLength),
+                string.Format("TrckInfo track={0} .* recType=0 ", oTrck._iTrckNo))));
+        }
+
+        [Fact]
+        public void SoloReachesTheHost()
+        {
+            _oApp.Ui(() =>
+            {
+                _oApp.newSong();
+                DawTrckData oTrck = ComDatas._oDawFile._oTrckDataList[1];
+                oTrck._isSolo = true;
+                ComDatas._oMuLogical.childSetSoloMute(oTrck._iTrckNo, true, false);
+                Assert.True(_oApp.WaitFor(() => Regex.IsMatch(_oApp.log("host_log"),
+                    string.Format("TrckInfo track={0} audioPlay=\\d solo=1 ", oTrck._iTrckNo))));
+            });
         }
 
         [Fact]
