@@ -85,37 +85,8 @@ namespace MuLogicalWpf
         public void setDispFromConf()
         {
             this._iRate = ComDatas._oConfManager._oDispState._iMidEditRate;
-            // 一覧にない倍率のときはコンボボックスをそのままにする
-            switch (this._iRate)
-            {
-                case 50:
-                    comboBoxRate.SelectedIndex = 0;
-                    break;
-                case 75:
-                    comboBoxRate.SelectedIndex = 1;
-                    break;
-                case 100:
-                    comboBoxRate.SelectedIndex = 2;
-                    break;
-                case 150:
-                    comboBoxRate.SelectedIndex = 3;
-                    break;
-                case 200:
-                    comboBoxRate.SelectedIndex = 4;
-                    break;
-                default:
-                    break;
-            }
-            this._iRateHorizontal = ComDatas._oConfManager._oDispState._iMidEditRateHorizontal;
-            // 横の倍率は50～300を25刻み
-            if (this._iRateHorizontal == 300)
-            {
-                buttonPlus.IsEnabled = false;
-            }
-            if (this._iRateHorizontal == 50)
-            {
-                buttonMinus.IsEnabled = false;
-            }
+            setRateComboBox(comboBoxRate);
+            setRateHorizontal(ComDatas._oConfManager._oDispState._iMidEditRateHorizontal, buttonPlus, buttonMinus);
             grid1.ColumnDefinitions[0].Width = new GridLength(ComDatas._oConfManager._oDispState._iMidEditListViewWidth);
             grid2.RowDefinitions[0].Height = new GridLength(ComDatas._oConfManager._oDispState._iMidEditNoteCanvasHeight);
             _enEffectLineType = ComDatas._oConfManager._oDispState._enMidEffectLineType;
@@ -1046,26 +1017,7 @@ namespace MuLogicalWpf
             {
                 if (_isLoad == false) { return; }
                 if (_oDawFile == null) { return; }
-                switch (comboBoxRate.SelectedIndex)
-                {
-                    case 0:
-                        _iRate = 50;
-                        break;
-                    case 1:
-                        _iRate = 75;
-                        break;
-                    case 2:
-                        _iRate = 100;
-                        break;
-                    case 3:
-                        _iRate = 150;
-                        break;
-                    case 4:
-                        _iRate = 200;
-                        break;
-                    default:
-                        break;
-                }
+                setRateFromComboBox(comboBoxRate);
                 if (canvasNote.ActualWidth != 0)
                 {
                     setSizeSet();
@@ -1087,15 +1039,7 @@ namespace MuLogicalWpf
         {
             try
             {
-                this._iRateHorizontal += 25;
-                if (this._iRateHorizontal == 300)
-                {
-                    buttonPlus.IsEnabled = false;
-                }
-                if (this._iRateHorizontal == 75)
-                {
-                    buttonMinus.IsEnabled = true;
-                }
+                setRateHorizontal(_iRateHorizontal + 25, buttonPlus, buttonMinus);
                 if (canvasNote.ActualWidth != 0)
                 {
                     setSizeSet();
@@ -1117,15 +1061,7 @@ namespace MuLogicalWpf
         {
             try
             {
-                this._iRateHorizontal -= 25;
-                if (this._iRateHorizontal == 50)
-                {
-                    buttonMinus.IsEnabled = false;
-                }
-                if (this._iRateHorizontal == 275)
-                {
-                    buttonPlus.IsEnabled = true;
-                }
+                setRateHorizontal(_iRateHorizontal - 25, buttonPlus, buttonMinus);
                 if (canvasNote.ActualWidth != 0)
                 {
                     setSizeSet();
@@ -1202,36 +1138,6 @@ namespace MuLogicalWpf
             catch (Exception ex)
             {
                 ComOperation.exception(ex);
-            }
-        }
-        /// <summary>
-        /// ドロップエンター
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void MuLogicalEditUserControl_DragEnter(object sender, DragEventArgs e)
-        {
-            if (e.Data.GetDataPresent(DataFormats.FileDrop))
-            {
-                e.Effects = DragDropEffects.Copy;
-            }
-        }
-        /// <summary>
-        /// ドロップ
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void MuLogicalEditUserControl_Drop(object sender, DragEventArgs e)
-        {
-            if (e.Data.GetDataPresent(DataFormats.FileDrop))
-            {
-                string[] strFiles = (string[])e.Data.GetData(DataFormats.FileDrop);
-                if (strFiles.Length == 0)
-                {
-                    return;
-                }
-                // 最初のファイルだけ開く
-                this._oParent.MuLogicalChildForm_DragDrop(strFiles[0]);
             }
         }
         #endregion

@@ -36,37 +36,8 @@ namespace MuLogicalWpf
             this._iRate = MuLogical.ComDatas._oConfManager._oDispState._iMultiRate;
             // A stored rate not in this list leaves the combo box at its current index, while
             // _iRate keeps the stored value.
-            switch (this._iRate)
-            {
-                case 50:
-                    comboBoxRate.SelectedIndex = 0;
-                    break;
-                case 75:
-                    comboBoxRate.SelectedIndex = 1;
-                    break;
-                case 100:
-                    comboBoxRate.SelectedIndex = 2;
-                    break;
-                case 150:
-                    comboBoxRate.SelectedIndex = 3;
-                    break;
-                case 200:
-                    comboBoxRate.SelectedIndex = 4;
-                    break;
-                default:
-                    break;
-            }
-            this._iRateHorizontal = MuLogical.ComDatas._oConfManager._oDispState._iMultiRateHorizontal;
-            // The limits are tested for equality, so the horizontal rate must stay on the 25-step
-            // grid between 50 and 300 for the buttons to be disabled.
-            if (this._iRateHorizontal == 300)
-            {
-                buttonPlus.IsEnabled = false;
-            }
-            if (this._iRateHorizontal == 50)
-            {
-                buttonMinus.IsEnabled = false;
-            }
+            setRateComboBox(comboBoxRate);
+            setRateHorizontal(MuLogical.ComDatas._oConfManager._oDispState._iMultiRateHorizontal, buttonPlus, buttonMinus);
             grid1.RowDefinitions[0].Height = new GridLength(MuLogical.ComDatas._oConfManager._oDispState._iMultiNoteCanvasHeight);
         }
         /// <summary>
@@ -425,28 +396,9 @@ namespace MuLogicalWpf
             {
                 if (_isLoad == false) { return; }
                 if (_oDawFile == null) { return; }
-                // Indexes must match the order of the combo box items and the switch in
-                // setDispFromConf. An index outside 0 to 4 keeps the previous rate.
-                switch (comboBoxRate.SelectedIndex)
-                {
-                    case 0:
-                        _iRate = 50;
-                        break;
-                    case 1:
-                        _iRate = 75;
-                        break;
-                    case 2:
-                        _iRate = 100;
-                        break;
-                    case 3:
-                        _iRate = 150;
-                        break;
-                    case 4:
-                        _iRate = 200;
-                        break;
-                    default:
-                        break;
-                }
+                // Indexes must match the order of the combo box items. An index outside 0 to 4
+                // keeps the previous rate.
+                setRateFromComboBox(comboBoxRate);
                 // A zero width means the canvas has no layout yet, so drawing waits for a later
                 // call.
                 if (canvasNote.ActualWidth != 0)
@@ -469,17 +421,7 @@ namespace MuLogicalWpf
         {
             try
             {
-                this._iRateHorizontal += 25;
-                if (this._iRateHorizontal == 300)
-                {
-                    buttonPlus.IsEnabled = false;
-                }
-                // 75 is the first value after leaving the lower limit 50, so the minus button is
-                // enabled again here.
-                if (this._iRateHorizontal == 75)
-                {
-                    buttonMinus.IsEnabled = true;
-                }
+                setRateHorizontal(_iRateHorizontal + 25, buttonPlus, buttonMinus);
                 if (canvasNote.ActualWidth != 0)
                 {
                     setSizeSet();
@@ -500,17 +442,7 @@ namespace MuLogicalWpf
         {
             try
             {
-                this._iRateHorizontal -= 25;
-                if (this._iRateHorizontal == 50)
-                {
-                    buttonMinus.IsEnabled = false;
-                }
-                // 275 is the first value below the upper limit 300, so the plus button is enabled
-                // again here.
-                if (this._iRateHorizontal == 275)
-                {
-                    buttonPlus.IsEnabled = true;
-                }
+                setRateHorizontal(_iRateHorizontal - 25, buttonPlus, buttonMinus);
                 if (canvasNote.ActualWidth != 0)
                 {
                     setSizeSet();
@@ -585,37 +517,6 @@ namespace MuLogicalWpf
             catch (Exception ex)
             {
                 ComOperation.exception(ex);
-            }
-        }
-        /// <summary>
-        /// ドロップエンター
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void MuLogicalEditUserControl_DragEnter(object sender, DragEventArgs e)
-        {
-            if (e.Data.GetDataPresent(DataFormats.FileDrop))
-            {
-                // For other data the effect is left unchanged.
-                e.Effects = DragDropEffects.Copy;
-            }
-        }
-        /// <summary>
-        /// ドロップ
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void MuLogicalEditUserControl_Drop(object sender, DragEventArgs e)
-        {
-            if (e.Data.GetDataPresent(DataFormats.FileDrop))
-            {
-                string[] strFiles = (string[])e.Data.GetData(DataFormats.FileDrop);
-                if (strFiles.Length == 0)
-                {
-                    return;
-                }
-                // Only the first dropped file is passed on, and any others are ignored.
-                this._oParent.MuLogicalChildForm_DragDrop(strFiles[0]);
             }
         }
     }

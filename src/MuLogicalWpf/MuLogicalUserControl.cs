@@ -364,5 +364,87 @@ namespace MuLogicalWpf
 			// in the same order.
 			ComDatas.Do(oSetFunc, new object[] { oNewTrckDataList, oOldEvntList, oNewEvntList, false, false, true }, oSetFunc, new object[] { oOldTrckDataList, oNewEvntList, oOldEvntList, true, true, false }, MidDefs.DF_DO_MIDI_EVNT_PASTE);
 		}
+
+		#region 表示倍率
+		/// <summary>
+		/// 表示倍率コンボボックスの並び(%)
+		/// </summary>
+		private static readonly int[] DF_RATE_LIST = { 50, 75, 100, 150, 200 };
+
+		/// <summary>
+		/// 倍率をコンボボックスに表示する(一覧にない倍率のときはコンボボックスをそのままにする)
+		/// </summary>
+		protected void setRateComboBox(Selector oComboBoxRate)
+		{
+			int iIndex = Array.IndexOf(DF_RATE_LIST, _iRate);
+			if (iIndex >= 0)
+			{
+				oComboBoxRate.SelectedIndex = iIndex;
+			}
+		}
+
+		/// <summary>
+		/// コンボボックスの選択から倍率を設定する(一覧外の番号は前の倍率のまま)
+		/// </summary>
+		protected void setRateFromComboBox(Selector oComboBoxRate)
+		{
+			if (oComboBoxRate.SelectedIndex >= 0 && oComboBoxRate.SelectedIndex < DF_RATE_LIST.Length)
+			{
+				_iRate = DF_RATE_LIST[oComboBoxRate.SelectedIndex];
+			}
+		}
+
+		/// <summary>
+		/// 横の倍率(50～300を25刻み)を設定し、上限・下限では＋・－ボタンを無効、その隣では有効にする
+		/// </summary>
+		protected void setRateHorizontal(int iRateHorizontal, UIElement oButtonPlus, UIElement oButtonMinus)
+		{
+			_iRateHorizontal = iRateHorizontal;
+			if (_iRateHorizontal == 300)
+			{
+				oButtonPlus.IsEnabled = false;
+			}
+			if (_iRateHorizontal == 275)
+			{
+				oButtonPlus.IsEnabled = true;
+			}
+			if (_iRateHorizontal == 50)
+			{
+				oButtonMinus.IsEnabled = false;
+			}
+			if (_iRateHorizontal == 75)
+			{
+				oButtonMinus.IsEnabled = true;
+			}
+		}
+		#endregion
+
+		#region ドラッグドロップ
+		/// <summary>
+		/// ドロップエンター(ファイルならコピー)
+		/// </summary>
+		protected void MuLogicalUserControl_DragEnter(object sender, DragEventArgs e)
+		{
+			if (e.Data.GetDataPresent(DataFormats.FileDrop))
+			{
+				e.Effects = DragDropEffects.Copy;
+			}
+		}
+
+		/// <summary>
+		/// ドロップ(最初のファイルだけ開く)
+		/// </summary>
+		protected void MuLogicalUserControl_Drop(object sender, DragEventArgs e)
+		{
+			if (e.Data.GetDataPresent(DataFormats.FileDrop))
+			{
+				string[] asFile = (string[])e.Data.GetData(DataFormats.FileDrop);
+				if (asFile.Length > 0)
+				{
+					_oParent.MuLogicalChildForm_DragDrop(asFile[0]);
+				}
+			}
+		}
+		#endregion
 	}
 }

@@ -548,25 +548,5 @@ namespace MuLogicalWpf
 				ComOperation.exception(ex);
 			}
 		}
-		// ドラッグドロップ/ファイル選択した後
-		private void MuLogicalEditUserControl_DragEnter(object sender,DragEventArgs e)
-		{
-			if(e.Data.GetDataPresent(DataFormats.FileDrop))
-			{
-				e.Effects=DragDropEffects.Copy;
-			}
-		}
-		private void MuLogicalEditUserControl_Drop(object sender,DragEventArgs e)
-		{
-			if(e.Data.GetDataPresent(DataFormats.FileDrop))
-			{
-				string[] asFile=(string[])e.Data.GetData(DataFormats.FileDrop);
-				if(asFile.Length>0)
-				{
-					// Only the first dropped file is opened.
-					_oParent.MuLogicalChildForm_DragDrop(asFile[0]);
-				}
-			}
-		}
 	}
 }
