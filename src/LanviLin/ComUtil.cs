@@ -734,7 +734,7 @@ namespace MuLogical
                 iNoteNo += 12;
             }
 
-            int iNoteNoRest = (iNoteNo - usNotePos) % 12;
+            int iNoteNoRest = ((iNoteNo - usNotePos) % 12 + 12) % 12;
 
             // The interval above the tonic sets the spelling: 4 or 6 semitones use a sharp, and 1,
             // 3, 8 or 10 use a flat. Other intervals keep the key's default.
