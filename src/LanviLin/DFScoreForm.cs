@@ -32,9 +32,8 @@ namespace MuLogical
             if (ComDatas._oConfManager._oOption._sCultureName == @"en-US")
             {
                 // For en-US, the stored size is divided by 1.12 before it is applied. Closing the
-                // form saves the applied size back, so the stored values can change from one
-                // session to the next.
-                this.Size = new System.Drawing.Size((int)(ComDatas._oConfManager._oDispState._iScoreWidth / 1.12), (int)(ComDatas._oConfManager._oDispState._iScoreHeight / 1.12));
+                // form multiplies the size by 1.12 again before saving it.
+                this.Size = new System.Drawing.Size((int)Math.Round(ComDatas._oConfManager._oDispState._iScoreWidth / 1.12), (int)Math.Round(ComDatas._oConfManager._oDispState._iScoreHeight / 1.12));
             }
             else
             {
@@ -133,8 +132,9 @@ namespace MuLogical
                 }
                 else
                 {
-                    ComDatas._oConfManager._oDispState._iScoreHeight = this.Size.Height;
-                    ComDatas._oConfManager._oDispState._iScoreWidth = this.Size.Width;
+                    double dScale = (ComDatas._oConfManager._oOption._sCultureName == @"en-US") ? 1.12 : 1.0;
+                    ComDatas._oConfManager._oDispState._iScoreHeight = (int)Math.Round(this.Size.Height * dScale);
+                    ComDatas._oConfManager._oDispState._iScoreWidth = (int)Math.Round(this.Size.Width * dScale);
                     ComDatas._oConfManager._oDispState._isChildMax = false;
                 }
                 // This index is read back in the constructor to reselect the same grid.
