@@ -55,7 +55,7 @@ namespace MuLogical
             //コードのコンボボックスを構築する
             if (oSepaData._oChordDataList != null && oSepaData._oChordDataList.Count != 0)
             {
-                // Chords whose name cannot be built are left out of the combo.
+                // Chords whose name cannot be built get an empty item, so combo positions match list positions.
                 foreach (LGChordData oChordData in oSepaData._oChordDataList)
                 {
                     //コードデータからコードメイキングデータを取得
@@ -67,7 +67,11 @@ namespace MuLogical
                     string sOnChordName = "";
 
                     //コードメイキングデータからコード名を取得
-                    if (chordMakng.getChordName(ref sCode, ref sStageName, ref sOmitNoteName, ref sTensionName, ref sOnChordName) == false) continue;
+                    if (chordMakng.getChordName(ref sCode, ref sStageName, ref sOmitNoteName, ref sTensionName, ref sOnChordName) == false)
+                    {
+                        comboBoxChord.Items.Add("");
+                        continue;
+                    }
 
                     // Name is the code plus the on-chord part, with the omitted note after a slash
                     // when there is one, for example "C7" + "/E" + "/" + "5".
