@@ -112,17 +112,15 @@ namespace MuLogical
             {
                 //テンポ・リズム
                 DawTrckData oTrck = new DawTrckData(oDawFile);
-                // The track is built against oDawFile but is appended to the shared _oDawFile, so
-                // the two must be the same object for the track to land in the song it was built
-                // for.
-                _oDawFile._oTrckDataList.Add(oTrck);
+                // The track is built against oDawFile and is appended to that same file.
+                oDawFile._oTrckDataList.Add(oTrck);
             }
             else if (isEmpty)
             {
                 // An empty track has only its channel and drum flag set, with no controller
                 // events.
                 DawTrckData oTrck = new DawTrckData(oDawFile);
-                _oDawFile._oTrckDataList.Add(oTrck);
+                oDawFile._oTrckDataList.Add(oTrck);
                 oTrck._usChannelNo = usChannelNo;
                 // Channel 9 (the tenth channel, counting from zero) is treated as the drum channel
                 // everywhere in this class.
@@ -138,7 +136,7 @@ namespace MuLogical
             else
             {
                 // This overload always appends to oDawFile. The track-name step below then reads
-                // the last track of _oDawFile.
+                // the last track of oDawFile.
                 addMidTrck(oDawFile, usChannelNo);
             }
 
@@ -146,12 +144,12 @@ namespace MuLogical
             if (sTrckName.Length > 0)
             {
                 //Track
-                MidMetaData oTrackData = new MidMetaData(_oDawFile);
+                MidMetaData oTrackData = new MidMetaData(oDawFile);
                 oTrackData._enMetaType = MidDefs.EnMetaType.EnMetaType_Trck;
                 oTrackData._sText = sTrckName;
                 // The name goes to whichever track was appended last, which relies on every branch
                 // above appending exactly one track.
-                _oDawFile._oTrckDataList[_oDawFile._oTrckDataList.Count - 1].addEvntData(oTrackData, false);
+                oDawFile._oTrckDataList[oDawFile._oTrckDataList.Count - 1].addEvntData(oTrackData, false);
             }
         }
 
@@ -227,7 +225,8 @@ namespace MuLogical
                                       Boolean isBankSelect, UInt16 usBankMsbSelect, UInt16 usBankLsbSelect)
         {
             // This overload takes volume, program and bank values from the caller, and places
-            // volume and program inside the first quarter note.
+            // volume inside the first quarter note, and the program there too unless bank select
+            // is requested.
             DawTrckData oTrck = new DawTrckData(oDawFile);
             oTrck._usChannelNo = usChannelNo;
             if (usChannelNo == 9)
@@ -252,13 +251,17 @@ namespace MuLogical
             // The expression takes the quotient first, so a time base that is not a multiple of 8
             // is truncated before doubling.
             oChannelData._lTime = (lTimeBase4 / 8) * 2;
+            if (isBankSelect)
+            {
+                oChannelData._lTime = oDawFile._usTimeBase + ((oDawFile._usTimeBase / 8) * 5);
+            }
             oChannelData._enChType = MidDefs.EnChType.EnChType_Change;
             oChannelData._usChannelNo = usChannelNo;
             oChannelData._usProgramChange = usProgramChange;
             oTrck.addEvntData(oChannelData, false);
-            // When bank select is requested, it falls at 480 + 180 and 480 + 240 ticks, after the
-            // program change at 120 ticks. This is the reverse of the order used by the other
-            // overload.
+            // When bank select is requested, it falls at 480 + 180 and 480 + 240 ticks, and the
+            // program change moves to 480 + 300 ticks after it. This matches the order used by the
+            // other overload.
             if (isBankSelect)
             {
                 //BankSelect(MSB)
