@@ -150,8 +150,8 @@ namespace MuLogical {
                seekMidEvntData();
 
                _oMidNoteOnDataList.Clear();
-               _oMidRecordDataList.Clear();
-               _oMidRecordTrckList.Clear();
+               _oMidRecordDataList = new List<MidEvntData>();
+               _oMidRecordTrckList = new List<DawTrckData>();
 
                _iMetroMeasure = 0;
                _iMetroSpur = 0;

@@ -97,18 +97,33 @@ namespace MuLogical.Tests
                 ComboBox oInDevice = AppFixture.field<ComboBox>(oOption, "comboBoxInDevice");
                 Assert.Equal("MuLogical stand-in MIDI in", oInDevice.Items[0]);
                 AppFixture.invoke(oOption, "buttonOK_Click");
-                _oApp.click("toolStripRecord");
             });
-            string sTmp = Path.Combine(_oApp._sWorkDir, "midi_in.tmp");
-            File.WriteAllText(sTmp, "0 90 3C 64\n300 80 3C 00\n");
-            File.Move(sTmp, Path.Combine(_oApp._sWorkDir, "midi_in.txt"));
-            Assert.True(_oApp.WaitFor(() => _oApp.log("midi_log").Contains("midiIn fed 2 messages")));
+            Action<string> recordTake = sNote =>
+            {
+                int iFed = Regex.Matches(_oApp.log("midi_log"), "midiIn fed 2 messages").Count;
+                _oApp.Ui(() => _oApp.click("toolStripRecord"));
+                string sTmp = Path.Combine(_oApp._sWorkDir, "midi_in.tmp");
+                File.WriteAllText(sTmp, "0 90 " + sNote + " 64\n300 80 " + sNote + " 00\n");
+                File.Delete(Path.Combine(_oApp._sWorkDir, "midi_in.txt"));
+                File.Move(sTmp, Path.Combine(_oApp._sWorkDir, "midi_in.txt"));
+                Assert.True(_oApp.WaitFor(() => Regex.Matches(_oApp.log("midi_log"), "midiIn fed 2 messages").Count > iFed));
+                _oApp.Ui(() => _oApp.click("toolStripStop"));
+                Assert.True(_oApp.WaitFor(() => _oApp.Ui(() => _oApp.item("toolStripRecord").Enabled)));
+            };
+            recordTake("3C");
             _oApp.Ui(() =>
             {
-                _oApp.click("toolStripStop");
                 MidChannelData oNote = (MidChannelData)ComDatas._oDawFile._oTrckDataList[1]._oMidNoteOnList.Single();
                 Assert.Equal(0x3C, oNote._usNote);
                 Assert.True(oNote._oMidOffChannelData._lTime > oNote._lTime);
+            });
+            // Each take is one undo step of its own: undoing both leaves the track empty.
+            recordTake("40");
+            _oApp.Ui(() =>
+            {
+                Assert.Equal(2, ComDatas._oDawFile._oTrckDataList[1]._oMidNoteOnList.Count);
+                ComDatas._oMuLogical.Undo(2);
+                Assert.Empty(ComDatas._oDawFile._oTrckDataList[1]._oMidNoteOnList);
             });
         }
 
