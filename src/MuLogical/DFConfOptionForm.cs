@@ -1190,8 +1190,10 @@ namespace MuLogical
 					labelPreferredBlockSize.Text = sPreferred;
 					// The preferred size is written before Minimum and Maximum are updated for
 					// this driver. NumericUpDown.Value must lie inside the current
-					// Minimum..Maximum, or the setter throws. The catch below then shows the
-					// exception and the limits stay as they were.
+					// Minimum..Maximum, or the setter throws, so the current limits are first
+					// widened to include it.
+					numericUpDownBlockSize.Maximum = Math.Max( numericUpDownBlockSize.Maximum, (decimal)stWavInDriverInfo._iPreferredBlockSize );
+					numericUpDownBlockSize.Minimum = Math.Min( numericUpDownBlockSize.Minimum, (decimal)stWavInDriverInfo._iPreferredBlockSize );
 					numericUpDownBlockSize.Value = (decimal)stWavInDriverInfo._iPreferredBlockSize;
 				}
 				else
@@ -1258,6 +1260,8 @@ namespace MuLogical
 				{
 					String sPreferred = String.Format( "※推奨 {0}", stWavOutDriverInfo._iPreferredBlockSize );
 					labelPreferredBlockSize.Text = sPreferred;
+					numericUpDownBlockSize.Maximum = Math.Max( numericUpDownBlockSize.Maximum, (decimal)stWavOutDriverInfo._iPreferredBlockSize );
+					numericUpDownBlockSize.Minimum = Math.Min( numericUpDownBlockSize.Minimum, (decimal)stWavOutDriverInfo._iPreferredBlockSize );
 					numericUpDownBlockSize.Value = (decimal)stWavOutDriverInfo._iPreferredBlockSize;
 				}
 				else
