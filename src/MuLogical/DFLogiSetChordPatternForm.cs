@@ -296,7 +296,7 @@ namespace MuLogical
                 // even when the panel is not at its left edge.
                 control.Location = new Point(_iAddChordPositionX + panelChordProgress.AutoScrollPosition.X, 10);
                 panelChordProgress.Controls.Add(control);
-                _iAddChordPositionX = control.Location.X + control.Width + 3;
+                _iAddChordPositionX += control.Width + 3;
             }
         }
        
