@@ -192,6 +192,13 @@ namespace MuLogical
     // 構成音にスケール適合の個数を算出する
     public void checkScaleNote()
     {
+      // スケール未選択の場合は作成できない
+      if (dfSetMidPattern3Control.comboBoxScaleType.SelectedIndex == -1)
+      {
+        labelMsg.Text = DF_MSG_NOT_SCALE;
+        buttonNext.Enabled = false;
+        return;
+      }
       // 選択スケール取得
       LGTheoryDefs.EnScaleType enScaleType = _oChordData._enScaleTypeList[dfSetMidPattern3Control.comboBoxScaleType.SelectedIndex];
       // スケール配列
@@ -391,10 +398,10 @@ namespace MuLogical
                     iArtiNum);
 
             // When analysis finds no chord, a default chord is built from the key with a four-beat
-            // length, and the label is left as it was, so the step stays blocked if the label is
-            // empty.
+            // length, and the label is cleared, so the step stays blocked until a chord is set.
             if (arChordDatas.Count == 0)
             {
+              dfSetMidPattern2Control.labelChord.Text = "";
               _oChordData = new LGChordData(usKeyBase,
                                             isMinor,
                                             iArtiNum,
