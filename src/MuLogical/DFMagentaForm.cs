@@ -1158,7 +1158,7 @@ namespace MuLogical
                         else
                         {
                             string sFirstMelo = ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
-                            writer.WriteLine("--primer_midi=" + sFirstMelo);
+                            writer.WriteLine("--primer_midi=\"" + sFirstMelo + "\"");
                         }
                     }
                 }
@@ -1198,7 +1198,7 @@ namespace MuLogical
                         else
                         {
                             string sFirstMelo = ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
-                            writer.WriteLine("--primer_midi=" + sFirstMelo);
+                            writer.WriteLine("--primer_midi=\"" + sFirstMelo + "\"");
                         }
                     }
                 }
@@ -1371,7 +1371,7 @@ namespace MuLogical
                         else
                         {
                             string sFirstMelo = ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
-                            writer.WriteLine("--primer_midi=" + sFirstMelo);
+                            writer.WriteLine("--primer_midi=\"" + sFirstMelo + "\"");
                         }
                     }
                 }
@@ -1420,7 +1420,7 @@ namespace MuLogical
                             writer.WriteLine("--inject_primer_during_generation=False ^");
                             writer.WriteLine("--num_steps=" + steps + " ^");
                             string sFirstMelo = ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
-                            writer.WriteLine("--primer_midi=" + sFirstMelo + " ^");
+                            writer.WriteLine("--primer_midi=\"" + sFirstMelo + "\" ^");
                             writer.WriteLine("--condition_on_primer=False");
                         }
                     }
@@ -1460,7 +1460,7 @@ namespace MuLogical
                         else
                         {
                             string sFirstMelo = ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
-                            writer.WriteLine("--primer_midi=" + sFirstMelo);
+                            writer.WriteLine("--primer_midi=\"" + sFirstMelo + "\"");
                         }
                     }
 
@@ -1550,7 +1550,7 @@ namespace MuLogical
                         else
                         {
                             string sFirstMelo = ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
-                            writer.WriteLine("--primer_midi=" + sFirstMelo);
+                            writer.WriteLine("--primer_midi=\"" + sFirstMelo + "\"");
                         }
                     }
 
@@ -1572,7 +1572,7 @@ namespace MuLogical
                 // "/k" keeps the console open after the script ends, so the user can keep typing
                 // generator commands there. WaitForExit blocks this dialog's UI thread until that
                 // console window is closed.
-                Process hProcess = Process.Start(new ProcessStartInfo("cmd.exe", @"/k " + ComDatas._sAppDir + "\\magenteExec.bat"));
+                Process hProcess = Process.Start(new ProcessStartInfo("cmd.exe", "/k \"\"" + ComDatas._sAppDir + "\\magenteExec.bat\"\""));
                 hProcess.WaitForExit();
                 hProcess.Close();
 
