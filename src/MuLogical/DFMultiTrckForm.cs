@@ -28,7 +28,7 @@ namespace MuLogical
 			if(ComDatas._oConfManager._oOption._sCultureName == "en-US"){
 				// For the en-US culture the stored size is scaled down by 1.12, e.g. a saved width
 				// of 1120 opens at 1000.
-				Size = new System.Drawing.Size((int)(ComDatas._oConfManager._oDispState._iMultiWidth / 1.12), (int)(ComDatas._oConfManager._oDispState._iMultiHeight / 1.12));
+				Size = new System.Drawing.Size((int)Math.Round(ComDatas._oConfManager._oDispState._iMultiWidth / 1.12), (int)Math.Round(ComDatas._oConfManager._oDispState._iMultiHeight / 1.12));
 			}else{
 				Size = new System.Drawing.Size(ComDatas._oConfManager._oDispState._iMultiWidth, ComDatas._oConfManager._oDispState._iMultiHeight);
 			}
@@ -312,8 +312,9 @@ namespace MuLogical
                 if(this.WindowState == System.Windows.Forms.FormWindowState.Maximized){
 					ComDatas._oConfManager._oDispState._isChildMax	= true;
                 }else{
-					ComDatas._oConfManager._oDispState._iMultiHeight = this.Size.Height;
-					ComDatas._oConfManager._oDispState._iMultiWidth = this.Size.Width;
+					double dScale = (ComDatas._oConfManager._oOption._sCultureName == "en-US") ? 1.12 : 1.0;
+					ComDatas._oConfManager._oDispState._iMultiHeight = (int)Math.Round(this.Size.Height * dScale);
+					ComDatas._oConfManager._oDispState._iMultiWidth = (int)Math.Round(this.Size.Width * dScale);
 					ComDatas._oConfManager._oDispState._isChildMax	= false;
                 }
 				ComDatas._oConfManager._oDispState._iMultiTickIndex	= getToolStripTickComboBox().SelectedIndex;
