@@ -908,15 +908,14 @@ namespace MuLogical
                 ComUtil.getArtiStr(0, kiFlag, ref key, ref typeStr);
                 comboBoxArti.Items.Add(typeStr);
 
-                // 12 entries are built: index 0 for 0, then -i and +i for each i, with +6 left
-                // out. The resulting range is -6..+5, laid out in the order that
+                // 15 entries are built: index 0 for 0, then -i and +i for each i. The resulting
+                // range is -7..+7, laid out in the order that
                 // setMetaDataFromControl and setControlFromMetaData decode.
-                for(Int16 i = 1; i <= 6; i++)
+                for(Int16 i = 1; i <= 7; i++)
                 {
                     typeStr = "";
                     ComUtil.getArtiStr((Int16)(i - (i * 2)), kiFlag, ref key, ref typeStr);
                     comboBoxArti.Items.Add(typeStr);
-                    if(i != 6)
                     {
                         typeStr = "";
                         ComUtil.getArtiStr(i, kiFlag, ref key, ref typeStr);
