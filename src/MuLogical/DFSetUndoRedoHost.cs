@@ -92,6 +92,7 @@ namespace MuLogical
                     ComDatas._oMuLogical.Redo(_iSelectedCount);
                 }
                 _oLabel.Text = "";
+                _iSelectedCount = 0;
 
             }
             catch (Exception excp)
