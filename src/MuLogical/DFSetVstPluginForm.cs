@@ -154,7 +154,9 @@ namespace MuLogical {
         // プラグイン選択ダブルクリック
         private void listViewVstPlugin_DoubleClick(object sender, EventArgs e) {
             // Reuses the editor button handler, including its wait cursor and error handling.
-            buttonEditor_Click( sender, e );
+            if ( buttonEditor.Enabled ) {                                   // エディタあり
+                buttonEditor_Click( sender, e );
+            }
         }
 
         // プラグイン選択変更（プラグインセット）
@@ -196,7 +198,9 @@ namespace MuLogical {
         }
         // プラグイン選択ダブルクリック（プラグインセット）
         private void listViewVstSet_DoubleClick(object sender, EventArgs e) {
-            buttonEditorSet_Click( sender, e );
+            if ( buttonEditorSet.Enabled ) {                                // エディタあり
+                buttonEditorSet_Click( sender, e );
+            }
         }
 
         // プラグイン削除（プラグインセット）
