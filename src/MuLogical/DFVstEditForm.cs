@@ -43,9 +43,9 @@ namespace MuLogical
             if (ComDatas._oConfManager._oOption._sCultureName == "en-US")
             {
                 // For the en-US culture, the stored sizes are divided by 1.12 so the window opens
-                // smaller. The same sizes are saved back unscaled on close.
-                Size = new Size((int)(ComDatas._oConfManager._oDispState._iVstEditWidth / 1.12), (int)(ComDatas._oConfManager._oDispState._iVstEditHeight / 1.12));
-                splitContainer1.SplitterDistance = (int)(ComDatas._oConfManager._oDispState._iVstEditWavHeight / 1.12);
+                // smaller. They are multiplied by 1.12 again when saved on close.
+                Size = new Size((int)Math.Round(ComDatas._oConfManager._oDispState._iVstEditWidth / 1.12), (int)Math.Round(ComDatas._oConfManager._oDispState._iVstEditHeight / 1.12));
+                splitContainer1.SplitterDistance = (int)Math.Round(ComDatas._oConfManager._oDispState._iVstEditWavHeight / 1.12);
             }
             else
             {
@@ -410,8 +410,8 @@ namespace MuLogical
                 {
                     // This turns the in-page offset back into a client coordinate relative to the
                     // scrolled picture. When the scroll was clamped short of the full page count,
-                    // the panel width plus the negative scroll corrects the result.
-                    iX += panel2.Width + panel2.AutoScrollPosition.X;
+                    // the skipped page widths plus the negative scroll correct the result.
+                    iX += iAY * panel2.Width + panel2.AutoScrollPosition.X;
                 }
             }
 
@@ -1207,6 +1207,7 @@ namespace MuLogical
                         //数値のため
                         groupBoxVstParamSwitch.Enabled = false;
                         groupBoxVstParamValue.Enabled = true;
+                        numericUpDownVstParamValue.ValueChanged -= numericUpDownVstParamValue_ValueChanged;
                         if (oVstPluginParamData._isUsesIntegerMinMax)
                         {
                             numericUpDownVstParamValue.Maximum = oVstPluginParamData._iMaxInteger;
@@ -1227,6 +1228,7 @@ namespace MuLogical
                         {
                             numericUpDownVstParamValue.Increment = oVstPluginParamData._iStepInteger;
                         }
+                        numericUpDownVstParamValue.ValueChanged += numericUpDownVstParamValue_ValueChanged;
                         // A stored value outside the new range is not assigned, because
                         // NumericUpDown throws on out-of-range values. The control keeps its
                         // previous value.
@@ -1286,9 +1288,10 @@ namespace MuLogical
                 }
                 else
                 {
-                    ComDatas._oConfManager._oDispState._iVstEditHeight = Size.Height;
-                    ComDatas._oConfManager._oDispState._iVstEditWidth = Size.Width;
-                    ComDatas._oConfManager._oDispState._iVstEditWavHeight = splitContainer1.SplitterDistance;
+                    double dScale = (ComDatas._oConfManager._oOption._sCultureName == "en-US") ? 1.12 : 1.0;
+                    ComDatas._oConfManager._oDispState._iVstEditHeight = (int)Math.Round(Size.Height * dScale);
+                    ComDatas._oConfManager._oDispState._iVstEditWidth = (int)Math.Round(Size.Width * dScale);
+                    ComDatas._oConfManager._oDispState._iVstEditWavHeight = (int)Math.Round(splitContainer1.SplitterDistance * dScale);
                     ComDatas._oConfManager._oDispState._isChildMax = false;
                 }
             }
