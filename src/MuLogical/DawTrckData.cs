@@ -1367,6 +1367,10 @@ namespace MuLogical
 					}
 					else
 					{
+						if (oMidEvntListNode.Next == null)
+						{
+							break;
+						}
 						oMidEvntListNode = oMidEvntListNode.Next;
 					}
 				}
