@@ -207,7 +207,7 @@ namespace MuLogical
         {
             // Exceptions from setup or from starting the worker are passed to
             // ComOperation.exception. If the worker never starts, RunWorkerCompleted never runs,
-            // so the dialog does not close by itself.
+            // so the dialog is closed in the catch block instead.
             try
             {
                 switch (this._enWaitType)
@@ -322,6 +322,7 @@ namespace MuLogical
             {
                 // 例外処理
                 ComOperation.exception(exp);
+                Close();
             }
 
             return;
