@@ -23,7 +23,7 @@ namespace MuLogical
                     // opening a window.
                     if (proc.Id != Process.GetCurrentProcess().Id)
                     {
-                        Interaction.AppActivate(proc.Id);
+                        try { Interaction.AppActivate(proc.Id); } catch (ArgumentException) { }
                         return;
                     }
                 }
