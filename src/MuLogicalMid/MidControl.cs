@@ -401,7 +401,7 @@ namespace MuLogicalMid
         public static string getMIDIInDeviceName(int iIDNum)
         {
             MIDIINCAPS _incaps = new MIDIINCAPS();
-            UInt32 rvMidiIn = midiInGetDevCaps((UInt32)iIDNum, out _incaps, Marshal.SizeOf(typeof(MIDIOUTCAPS)));
+            UInt32 rvMidiIn = midiInGetDevCaps((UInt32)iIDNum, out _incaps, Marshal.SizeOf(typeof(MIDIINCAPS)));
             return _incaps.szPname;
         }
         #endregion
@@ -516,8 +516,15 @@ namespace MuLogicalMid
                 oMidiHdr.lpData = hData.AddrOfPinnedObject();  //MIDIHDRのlpDataに使用するMIDIメッセージのバイト配列
                 oMidiHdr.dwBufferLength = (uint)bMsgs.Length;  //メッセージの長さ
                 oMidiHdr.dwFlags = 0;
-                midiOutPrepareHeader(_uiOutDevId, ref oMidiHdr, (UInt32)Marshal.SizeOf(oMidiHdr));   //ストリーミングバッファ初期化
-                midiOutLongMsg(_uiOutDevId, ref oMidiHdr, (UInt32)Marshal.SizeOf(oMidiHdr));         //バッファに書き込み
+                if (midiOutPrepareHeader(_uiOutDevId, ref oMidiHdr, (UInt32)Marshal.SizeOf(oMidiHdr)) != 0)   //ストリーミングバッファ初期化
+                {
+                    return;
+                }
+                if (midiOutLongMsg(_uiOutDevId, ref oMidiHdr, (UInt32)Marshal.SizeOf(oMidiHdr)) != 0)         //バッファに書き込み
+                {
+                    midiOutUnprepareHeader(_uiOutDevId, ref oMidiHdr, (UInt32)Marshal.SizeOf(oMidiHdr));
+                    return;
+                }
                 // The caller's thread is blocked in 1 ms sleeps until the flag test is satisfied.
                 while ((oMidiHdr.dwFlags & (int)EnMidiHdrFlag.Prepared) != (int)EnMidiHdrFlag.Prepared) //送信完了確認(フラグが準備済みも含んでいない状態→未送信)
                 {
