@@ -132,6 +132,8 @@ namespace MuLogicalSet
                 {
                     // Item 1 allows no 7th, item 4 no minor 7th and item 3 no major 7th. These
                     // indices follow the combo item order.
+                    radio7thMinor.Enabled = true;
+                    radio7thMajor.Enabled = true;
                     if (comboBoxChordType.SelectedIndex == 1)
                     {
                         radio7thMinor.Enabled = false;
@@ -144,6 +146,11 @@ namespace MuLogicalSet
                     else if (comboBoxChordType.SelectedIndex == 3)
                     {
                         radio7thMajor.Enabled = false;
+                    }
+
+                    if ((radio7thMinor.Checked && !radio7thMinor.Enabled) || (radio7thMajor.Checked && !radio7thMajor.Enabled))
+                    {
+                        radio7thNone.Checked = true;
                     }
 
                     setChord();
