@@ -180,8 +180,8 @@ namespace MuLogicalSet
                 {
                     // Bank select MSB, then LSB, are queued before the program change, since MIDI
                     // applies a bank only at the next program change.
-                    MidChannelData bankMDataO = DawTrckData.makeControlData(null, 0, 0, MidDefs.EnContType.EnContType_BankM, (ushort)numericUpDownMSBBankSelect.Value);
-                    MidChannelData bankLDataO = DawTrckData.makeControlData(null, 0, 0, MidDefs.EnContType.EnContType_BankL, (ushort)numericUpDownLSBBankSelect.Value);
+                    MidChannelData bankMDataO = DawTrckData.makeControlData(null, 0, _usChannelNo, MidDefs.EnContType.EnContType_BankM, (ushort)numericUpDownMSBBankSelect.Value);
+                    MidChannelData bankLDataO = DawTrckData.makeControlData(null, 0, _usChannelNo, MidDefs.EnContType.EnContType_BankL, (ushort)numericUpDownLSBBankSelect.Value);
 
                     oEvntDataList.Add(bankMDataO);
                     oEvntDataList.Add(bankLDataO);
