@@ -33,6 +33,10 @@ namespace MuLogicalSet
         /// again, and this flag stops that nested call.
         /// </summary>
         private bool _isChangeEvntFlg;
+        /// <summary>
+        /// Length of textBoxSysData.Text after the last rewrite, used to tell a deletion apart.
+        /// </summary>
+        private int _iPrevSysDataLength;
         private Label label1;
         private Label label2;
         private Label label3;
@@ -83,13 +87,19 @@ namespace MuLogicalSet
 
                     strTmp += cNode;
                     // A dash follows every second hex digit, counting digits only. For example,
-                    // "F043" becomes "F0-43-", so even input ends with a dash.
+                    // "F043" becomes "F0-43-", so even input ends with a dash unless that dash was
+                    // just deleted.
                     if (iCount != 0 && iCount % 2 == 1)
                     {
                         strTmp += "-";
                     }
                     iCount++;
                 }
+                if (strText.Length < _iPrevSysDataLength && !strText.EndsWith("-") && strTmp.EndsWith("-"))
+                {
+                    strTmp = strTmp.Substring(0, strTmp.Length - 1);
+                }
+                _iPrevSysDataLength = strTmp.Length;
                 textBoxSysData.Text = strTmp;
                 // Replacing Text moves the caret to the start, so it is put back at the end to let
                 // typing continue.
@@ -178,8 +188,8 @@ namespace MuLogicalSet
                 // 128 = 81.
                 int iTmpCheckSum = (iCheckSumData1+ iCheckSumData2+ iCheckSumData3+ iCheckSumData4+ iCheckSumData5+ iCheckSumData6) % 128;
                 // This gives 128 - 81 = 47, shown as "2F". A sum that is a multiple of 128 gives
-                // 0x80, shown as "80".
-                int iCheckSum = 0x80 - iTmpCheckSum;
+                // 0, shown as "00".
+                int iCheckSum = (0x80 - iTmpCheckSum) % 0x80;
                 byte[] byData = new byte[1];
                 byData[0] = (byte)iCheckSum;
                 // BitConverter writes one byte as two uppercase hex digits.
