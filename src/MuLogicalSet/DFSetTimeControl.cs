@@ -178,6 +178,7 @@ namespace MuLogicalSet
             }
             catch (Exception oExp)
             {
+                _isChangeEvntFlg = false;
                 ComOperation.exception(oExp);
             }
         }
@@ -235,6 +236,7 @@ namespace MuLogicalSet
             }
             catch (Exception oExp)
             {
+                _isChangeEvntFlg = false;
                 ComOperation.exception(oExp);
             }
         }
@@ -250,6 +252,10 @@ namespace MuLogicalSet
                 _isChangeEvntFlg = true;
 
                 setMeasure((long)numericTime.Value);
+                if (_doTimeChangeMethod != null)
+                {
+                    _doTimeChangeMethod((long)numericTime.Value);
+                }
 
                 _isChangeEvntFlg = false;
             }
