@@ -378,15 +378,18 @@ namespace MuLogicalVst
                 do
                 {
                     this.sendMessage(VstPluginDefs.EnVstProcType.EnVstProcType_WavWriteNumReq, 0);
-                } while (ComDatas._oVstPluginShMem.getResData()._iWavWriteNum != 0);
+                } while (this._isHostProcess && ComDatas._oVstPluginShMem.getResData()._iWavWriteNum != 0);
 
                 // Events still queued are dropped so they are not sent after the next start.
-                foreach (VstPluginData oVstPluginData in this._oVstPluginDataList)
+                lock (ComDatas._oSyncVstSet)
                 {
-                    oVstPluginData._oSendMidDataList.Clear();
-                    oVstPluginData._oDeltaFramlesList.Clear();
+                    foreach (VstPluginData oVstPluginData in this._oVstPluginDataList)
+                    {
+                        oVstPluginData._oSendMidDataList.Clear();
+                        oVstPluginData._oDeltaFramlesList.Clear();
+                    }
+                    this._isEngineStart = false;
                 }
-                this._isEngineStart = false;
             }
         }
         /// <summary>
