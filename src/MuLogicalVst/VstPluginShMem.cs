@@ -517,7 +517,7 @@ namespace MuLogicalVst
                 // VST演奏データ
                 //-------------------------------
                 _ipPlayHandle = CreateFileMapping( // ファイルのハンドル(ファイル確保はしない)
-                (UIntPtr)uint.MaxValue,
+                IntPtr.Size == 8 ? new UIntPtr(ulong.MaxValue) : new UIntPtr(uint.MaxValue),
                 IntPtr.Zero, // セキュリティ NULL
                 PAGE_READWRITE, // ページ保護属性
                 0, // ビューシリアルサイズ上位
@@ -534,7 +534,7 @@ namespace MuLogicalVst
                 // VST初期化・オーディオファイル読み込みデータ
                 //-------------------------------
                 _ipDataHandle = CreateFileMapping( // ファイルのハンドル(ファイル確保はしない)
-                (UIntPtr)uint.MaxValue,
+                IntPtr.Size == 8 ? new UIntPtr(ulong.MaxValue) : new UIntPtr(uint.MaxValue),
                 IntPtr.Zero, // セキュリティ NULL
                 PAGE_READWRITE, // ページ保護属性
                 0, // ビューシリアルサイズ上位
@@ -552,7 +552,7 @@ namespace MuLogicalVst
                 // VSTイベントデータ
                 //-------------------------------
                 _ipEvntHandle = CreateFileMapping( // ファイルのハンドル(ファイル確保はしない)
-                (UIntPtr)uint.MaxValue,
+                IntPtr.Size == 8 ? new UIntPtr(ulong.MaxValue) : new UIntPtr(uint.MaxValue),
                 IntPtr.Zero, // セキュリティ NULL
                 PAGE_READWRITE, // ページ保護属性
                 0, // ビューシリアルサイズ上位
@@ -944,6 +944,16 @@ namespace MuLogicalVst
             {
 
                 MidEvntData oMidData = (MidEvntData)oSendMidDataList[j];
+                int iEvntSize = 32;
+                if (oMidData._enEvntType == MidDefs.EnEvntType.EnEvntType_Sys)
+                {
+                    iEvntSize += ((MidSysData)oMidData)._bDataBytes.Length;
+                }
+                if (i + iEvntSize > VST_SH_MEM_SIZE)
+                {
+                    Marshal.WriteInt32(_ipPlayShmemPtr, (int)Marshal.OffsetOf(typeof(vstShMemEvntData), "_iEventsCount"), j); // 書き込めた件数
+                    break; // ビューの範囲外
+                }
 
                 int iDeltaFrames = oDeltaFramlesList[j];
                 if (oMidData._enEvntType == MidDefs.EnEvntType.EnEvntType_Channel)
@@ -987,6 +997,7 @@ namespace MuLogicalVst
                     {
                         Marshal.WriteByte(_ipPlayShmemPtr, i + j2, oMidSysData._bDataBytes[j2]); // VST [Channel][type][param1][param2]
                     }
+                    i += oMidSysData._bDataBytes.Length;
                 }
             }
         }
