@@ -170,9 +170,9 @@ namespace MuLogicalWpf
             setCont(_oTrckData.getFirstControlData(MidDefs.EnContType.EnContType_VolM));
             if (!sliderVol.IsEnabled)
             {
-                // The handler field for a missing control keeps any earlier value, so resetting to
-                // 0 only changes the display; the handler sends nothing if the field is still
-                // null.
+                // The handler field for a missing control is cleared first, so resetting to 0 only
+                // changes the display; the handler sends nothing while the field is null.
+                _oMidVolData = null;
                 sliderVol.Value = 0;
             }
 
@@ -180,6 +180,7 @@ namespace MuLogicalWpf
             setCont(_oTrckData.getFirstControlData(MidDefs.EnContType.EnContType_PanM));
             if (!sliderPan.IsEnabled)
             {
+                _oMidPanData = null;
                 sliderPan.Value = 0;
             }
 
@@ -187,6 +188,7 @@ namespace MuLogicalWpf
             setCont(_oTrckData.getFirstControlData(MidDefs.EnContType.EnContType_Rev));
             if (!sliderRev.IsEnabled)
             {
+                _oMidRevData = null;
                 sliderRev.Value = 0;
             }
 
@@ -194,6 +196,7 @@ namespace MuLogicalWpf
             setCont(_oTrckData.getFirstControlData(MidDefs.EnContType.EnContType_Cho));
             if (!sliderCho.IsEnabled)
             {
+                _oMidChoData = null;
                 sliderCho.Value = 0;
             }
         }
