@@ -1584,7 +1584,7 @@ namespace MuLogicalWpf
             // Converts a Y pixel to a MIDI key: 127 is the top row, and subtracting half a key
             // height before rounding picks the nearest row centre. Example: key height 10, header
             // 20, scroll 0 and Y 45 give 127 - (45 - 5 - 20) / 10 = 125.
-            ushort usNote = (ushort)Math.Round(127 - (this._oClickCanvasNotePoint.Y - this._dKeyHeight / 2 + this._oScrollBarV.Value - this._dKeyTopHeaderHeight) / this._dKeyHeight);
+            ushort usNote = (ushort)Math.Max(0, Math.Min(127, Math.Round(127 - (this._oClickCanvasNotePoint.Y - this._dKeyHeight / 2 + this._oScrollBarV.Value - this._dKeyTopHeaderHeight) / this._dKeyHeight)));
 
             long lTimeLeft = ComUtil.roundInputTimeUnit(lTime, this._iInputTimeUnit);
             // roundInputTimeUnit can round up past the click. Stepping back one unit keeps the new
@@ -2183,7 +2183,7 @@ namespace MuLogicalWpf
                         case EnMoveDirection.EnMoveDirection_Right:
                             // The horizontal maximum grows with the drag, so a selection can
                             // extend past the current end of the song.
-                            if (this._oScrollBarH.Value + dL < this._oScrollBarH.Maximum)
+                            if (this._oScrollBarH.Value + dL > this._oScrollBarH.Maximum)
                             {
                                 this._oScrollBarH.Maximum += dL;
                             }
