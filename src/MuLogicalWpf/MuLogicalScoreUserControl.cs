@@ -947,7 +947,7 @@ namespace MuLogicalWpf
                 DFScoreNote oScoreNote = oNoteList[i];
                 if (oScoreNote._oLastScoreNote == null)
                 {
-                    return;
+                    continue;
                 }
                 bool isUp1 = true;
                 if (oNoteList.Count == 1)
