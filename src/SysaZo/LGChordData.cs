@@ -350,6 +350,7 @@ namespace SysaZo
             _iRootNo = _iBaseNo;
             _iFractNo = -1;
             _oNoteSortSet.clear();
+            _enChordType = LGTheoryDefs.EnChordType.EnChordType_None;
             _isDiaTonic = true;
 
             int[] iScaleArray = null;
