@@ -121,7 +121,7 @@ namespace SysaZo
 
             foreach (FileInfo fileInfo in iDirInfo.GetFiles())
             {
-                if (sFileName == fileInfo.Name)
+                if (String.Equals(sFileName, fileInfo.Name, StringComparison.OrdinalIgnoreCase))
                 {
                     // The user is asked on the first match. Yes means overwrite, No means keep the
                     // existing file; any other result keeps checking the remaining files.
@@ -166,7 +166,7 @@ namespace SysaZo
                 deleteMidPatternData(oMidPatternData);
                 foreach (LGMidPatternData sameData in _oMidPatternList)
                 {
-                    if (oMidPatternData._sName.Equals(sameData._sName))
+                    if (oMidPatternData._sName.Equals(sameData._sName, StringComparison.OrdinalIgnoreCase))
                     {
                         _oMidPatternList.Remove(sameData);
                         break;
