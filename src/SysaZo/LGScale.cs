@@ -1110,18 +1110,21 @@ namespace SysaZo
                         )
         {
             // Turns semitone steps into a 0/1 pitch mask. Each step of size n adds n-1 zeros and
-            // then a 1, marking the note reached. The last step is skipped because it returns to
-            // the octave, which the opening "[2," already stands for. Example: steps 2,2,1 give
-            // "[2," then "0,1," "0,1," "1," and finally "[2,0,1,0,1,1]".
+            // then a 1, marking the note reached. The last step adds only its zeros, because its
+            // 1 would be the octave, which the opening "[2," already stands for. Example: steps
+            // 2,2,1 give "[2," then "0,1," "0,1," and finally "[2,0,1,0,1]".
             for ( int i = 0; i < scale.Length - 1; i++ ) {
                 for ( int j = scale[ i ]; 1 < j; j-- ) {
                     sStr += "0,";
                 }
                 sStr += "1,";
             }
+            for ( int j = scale[ scale.Length - 1 ]; 1 < j; j-- ) {
+                sStr += "0,";
+            }
             // Removes the trailing comma before closing the bracket. This depends on sStr ending
-            // in a comma. With a one-element scale the loop adds nothing, and the comma of the
-            // "[2," prefix is the one removed.
+            // in a comma. With a one-element scale of one semitone nothing is added, and the
+            // comma of the "[2," prefix is the one removed.
             sStr = sStr.Substring( 0, sStr.Length - 1 );
             sStr = sStr + "]";
 

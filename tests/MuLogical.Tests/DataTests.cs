@@ -152,5 +152,12 @@ namespace MuLogical.Tests
             Assert.Equal(new[] { 1, 8 }, avoidSemitones(LGTheoryDefs.EnScaleType.EnScaleType_Phrygian));
             Assert.Equal(new[] { 5 }, avoidSemitones(LGTheoryDefs.EnScaleType.EnScaleType_Spanish8));
         }
+
+        [Fact]
+        public void MagentaPitchClassHistogramHoldsTwelveClasses()
+        {
+            // Dorian ends on a whole step: pitch class 11 is out of the scale, and still counted.
+            Assert.Equal("[2,0,1,1,0,1,0,1,0,1,1,0]", LGScale.getMagentaScaleStr(LGTheoryDefs.EnScaleType.EnScaleType_Dorian));
+        }
     }
 }
