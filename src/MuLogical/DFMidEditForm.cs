@@ -40,7 +40,7 @@ namespace MuLogical
             {
                 // The English layout uses a size smaller by a factor of 1.12. For example, a
                 // stored width of 1120 opens at 1000.
-                Size = new System.Drawing.Size((int)((ComDatas._oConfManager._oDispState._iMidEditWidth) / 1.12), (int)((ComDatas._oConfManager._oDispState._iMidEditHeight) / 1.12));
+                Size = new System.Drawing.Size((int)Math.Round((ComDatas._oConfManager._oDispState._iMidEditWidth) / 1.12), (int)Math.Round((ComDatas._oConfManager._oDispState._iMidEditHeight) / 1.12));
             }
             else
             {
@@ -1100,8 +1100,9 @@ namespace MuLogical
                 }
                 else
                 {
-                    ComDatas._oConfManager._oDispState._iMidEditHeight = Size.Height;
-                    ComDatas._oConfManager._oDispState._iMidEditWidth = Size.Width;
+                    double dScale = (ComDatas._oConfManager._oOption._sCultureName == "en-US") ? 1.12 : 1.0;
+                    ComDatas._oConfManager._oDispState._iMidEditHeight = (int)Math.Round(Size.Height * dScale);
+                    ComDatas._oConfManager._oDispState._iMidEditWidth = (int)Math.Round(Size.Width * dScale);
                     ComDatas._oConfManager._oDispState._isChildMax = false;
                 }
 

@@ -32,8 +32,8 @@ namespace MuLogical {
             dfTrckListControl1.makeMenuItem( );                    // コンボボックスの項目作成
             if ( ComDatas._oConfManager._oOption._sCultureName == "en-US" ) {
                 // For en-US the stored size is divided by 1.12, e.g. a stored 1120 x 672 opens at
-                // 1000 x 600. The closing handler saves the size as it is, unscaled.
-                Size = new Size( (int)( ComDatas._oConfManager._oDispState._iTrckListWidth / 1.12 ), (int)( ComDatas._oConfManager._oDispState._iTrckListHeight / 1.12 ) );
+                // 1000 x 600. The closing handler multiplies it by 1.12 again.
+                Size = new Size( (int)Math.Round( ComDatas._oConfManager._oDispState._iTrckListWidth / 1.12 ), (int)Math.Round( ComDatas._oConfManager._oDispState._iTrckListHeight / 1.12 ) );
             } else {
                 Size = new Size( ComDatas._oConfManager._oDispState._iTrckListWidth, ComDatas._oConfManager._oDispState._iTrckListHeight );
             }
@@ -214,8 +214,9 @@ namespace MuLogical {
             if ( WindowState == FormWindowState.Maximized ) {   // 最大化
                 ComDatas._oConfManager._oDispState._isChildMax = true;
             } else {
-                ComDatas._oConfManager._oDispState._iTrckListHeight = Size.Height;
-                ComDatas._oConfManager._oDispState._iTrckListWidth = Size.Width;
+                double dScale = ( ComDatas._oConfManager._oOption._sCultureName == "en-US" ) ? 1.12 : 1.0;
+                ComDatas._oConfManager._oDispState._iTrckListHeight = (int)Math.Round( Size.Height * dScale );
+                ComDatas._oConfManager._oDispState._iTrckListWidth = (int)Math.Round( Size.Width * dScale );
                 ComDatas._oConfManager._oDispState._isChildMax = false;
             }
             dfTrckListControl1.setConfFromDisp( );      // ユーザーコントロールから取得
