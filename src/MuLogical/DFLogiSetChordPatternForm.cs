@@ -272,17 +272,17 @@ namespace MuLogical
         private void settingChordPanel(int iIndex, Control oControl)
         {
             List<Control> list = new List<Control>();
-            int num = 0;
+            int iPosition = 0;
             foreach (Control item in panelChordProgress.Controls)
             {
-                if (num == iIndex && oControl != null)
+                if (iPosition == iIndex && oControl != null)
                 {
                     list.Add(oControl);
                 }
                 list.Add(item);
-                num++;
+                iPosition++;
             }
-            if (num == iIndex && oControl != null)
+            if (iPosition == iIndex && oControl != null)
             {
                 list.Add(oControl);
             }
@@ -319,25 +319,22 @@ namespace MuLogical
             string sCileLower = "";
             string sAVName = "";
             string sTensionName = "";
-            string arg = "";
-            chordMaking.getChordName(ref sCileUpper, ref sCileLower, ref sAVName, ref sTensionName, ref arg);
+            string sOnChordName = "";
+            chordMaking.getChordName(ref sCileUpper, ref sCileLower, ref sAVName, ref sTensionName, ref sOnChordName);
             int iRed = 0;
             int iGreen = 0;
             int iBlue = 0;
 
             ComUtil.getArtiColor(oChordData._iArtiNum,oChordData._isMinor, ref iRed, ref iGreen, ref iBlue);
-            Color backcolor = default(Color);
-            Color backColor = default(Color);
-            
-            backcolor = (Color.FromArgb(255, iRed, iGreen, iBlue));
+            Color oBackColor = Color.FromArgb(255, iRed, iGreen, iBlue);
             // The checked colour is the key colour darkened by 60 in each channel, which marks the
             // selected chord.
-            backColor= (Color.FromArgb(255, iRed - 60, iGreen - 60, iBlue - 60));
+            Color oCheckedBackColor = Color.FromArgb(255, iRed - 60, iGreen - 60, iBlue - 60);
             RadioButton radioButton = new RadioButton();
             radioButton.AutoSize = false;
             radioButton.Appearance = Appearance.Button;
-            radioButton.FlatAppearance.CheckedBackColor = backColor;
-            radioButton.BackColor = backcolor;
+            radioButton.FlatAppearance.CheckedBackColor = oCheckedBackColor;
+            radioButton.BackColor = oBackColor;
             radioButton.FlatStyle = FlatStyle.Flat;
             radioButton.Location = new Point(_iAddChordPositionX + panelChordProgress.AutoScrollPosition.X, 10);
             // The number in the name counts the controls present when the button was created.
@@ -346,11 +343,11 @@ namespace MuLogical
             radioButton.Padding = new Padding(10);
             // Width is 45 px per time-base unit. For example, with _usTimeBase 480 and a length of
             // 1920 the button is 180 px wide; with a length of 240 it is 22 px wide.
-            int num3 = (int)((double)oChordData._lTimeLength / ComDatas._oConfManager._oOption._usTimeBase * 45.0);
-            radioButton.Size = new Size(num3, 45);
+            int iWidth = (int)((double)oChordData._lTimeLength / ComDatas._oConfManager._oOption._usTimeBase * 45.0);
+            radioButton.Size = new Size(iWidth, 45);
             // This only matters for the append case. The insert path recomputes every position in
             // settingChordPanel.
-            _iAddChordPositionX += num3 + 3;
+            _iAddChordPositionX += iWidth + 3;
             radioButton.TabIndex = 0;
             radioButton.TabStop = false;
             radioButton.UseVisualStyleBackColor = false;
@@ -359,11 +356,11 @@ namespace MuLogical
             // A chord with an AV name is shown as name/AV name.
             if (sAVName.Length==0)
             {
-                radioButton.Text = sCileUpper + arg;
+                radioButton.Text = sCileUpper + sOnChordName;
             }
             else
             {
-                radioButton.Text = sCileUpper + arg + "/" + sAVName;
+                radioButton.Text = sCileUpper + sOnChordName + "/" + sAVName;
             }
             ToolTip toolTip = new ToolTip();
             toolTip.SetToolTip(radioButton, radioButton.Text);
@@ -379,7 +376,7 @@ namespace MuLogical
         }
  
         /// <summary>
-        /// Refills the key list for the chosen scale type. Index 1 is passed on as the flag, and
+        /// Refills the key list for the chosen scale type. Index 1 is passed on as isMinor, and
         /// any other index as false. Setting SelectedIndex to 0 at the end raises
         /// comboBoxKey_SelectedIndexChanged, which rebuilds all the chord lists.
         /// </summary>
@@ -388,29 +385,29 @@ namespace MuLogical
             try
             {
     
-                bool flag = false;
+                bool isMinor = false;
                 if (comboBoxArtiType.SelectedIndex == 1)
                 {
-                    flag = true;
+                    isMinor = true;
                 }
                 comboBoxKey.Items.Clear();
-                ushort num = 0;
+                ushort usNotePos = 0;
                 string scaleText = "";
-                ComUtil.getArtiStr(0, flag, ref num, ref scaleText);
+                ComUtil.getArtiStr(0, isMinor, ref usNotePos, ref scaleText);
                 comboBoxKey.Items.Add(scaleText);
                 // Items are added in the order 0, -1, 1, -2, 2, ..., -5, 5, -6, giving 12 entries.
                 // comboBoxKey_SelectedIndexChanged relies on this order to turn a combo index back
                 // into a value.
-                for (short num2 = 1; num2 <= 6; num2++)
+                for (short i = 1; i <= 6; i++)
                 {
                     scaleText = "";
-                    // num2 - num2 * 2 equals -num2.
-                    ComUtil.getArtiStr((short)(num2 - num2 * 2), flag, ref num, ref scaleText);
+                    // i - i * 2 equals -i.
+                    ComUtil.getArtiStr((short)(i - i * 2), isMinor, ref usNotePos, ref scaleText);
                     comboBoxKey.Items.Add(scaleText);
-                    if (num2 != 6)
+                    if (i != 6)
                     {
                         scaleText = "";
-                        ComUtil.getArtiStr(num2, flag, ref num, ref scaleText);
+                        ComUtil.getArtiStr(i, isMinor, ref usNotePos, ref scaleText);
                         comboBoxKey.Items.Add(scaleText);
                     }
                 }
@@ -449,78 +446,61 @@ namespace MuLogical
                 buttonSetSubDomiM.Enabled = false;
                 buttonPlaySubDomiM.Enabled = false;
                 buttonInsertSubDomiM.Enabled = false;
-                bool flag = false;
+                bool isMinor = false;
                 if (comboBoxArtiType.SelectedIndex == 1)
                 {
-                    flag = true;
+                    isMinor = true;
                 }
-                int num = 0;
+                int iArtiNum = 0;
                 // This reverses the fill order used in comboBoxArtiType_SelectedIndexChanged. An
                 // even index maps to index/2 and an odd index to -((index+2)/2). For example,
                 // index 2 gives 1, index 1 gives -1, and index 11 gives -6.
                 if (comboBoxKey.SelectedIndex == 0)
                 {
-                    num = 0;
+                    iArtiNum = 0;
                 }
                 else if (comboBoxKey.SelectedIndex % 2 == 0)
                 {
-                    num = comboBoxKey.SelectedIndex / 2;
+                    iArtiNum = comboBoxKey.SelectedIndex / 2;
                 }
                 else
                 {
-                    num = (comboBoxKey.SelectedIndex + 2) / 2 - (comboBoxKey.SelectedIndex + 2) / 2 * 2;
+                    iArtiNum = (comboBoxKey.SelectedIndex + 2) / 2 - (comboBoxKey.SelectedIndex + 2) / 2 * 2;
                 }
-                ushort num2 = 0;
+                ushort usNotePos = 0;
                 string usedKeySet = "";
-                ComUtil.getArtiStr((short)num, flag, ref num2, ref usedKeySet);
+                ComUtil.getArtiStr((short)iArtiNum, isMinor, ref usNotePos, ref usedKeySet);
                 _oChordProgressData = new LGChordProgressData();
                 // The last two arguments are one time-base unit and four of them, which are used
                 // as the chord lengths inside the generated lists.
-                _oChordProgressData.makeChordList(num2, flag, num, ComDatas._oConfManager._oOption._usTimeBase, ComDatas._oConfManager._oOption._usTimeBase * 4);
+                _oChordProgressData.makeChordList(usNotePos, isMinor, iArtiNum, ComDatas._oConfManager._oOption._usTimeBase, ComDatas._oConfManager._oOption._usTimeBase * 4);
                 int iRed = 0;
                 int iGreen = 0;
                 int iBlue = 0;
-                ComUtil.getArtiColor(num, flag, ref iRed, ref iGreen, ref iBlue);
-                Color backColor = default(Color);
-                backColor = (Color.FromArgb(255, iRed, iGreen, iBlue));
+                ComUtil.getArtiColor(iArtiNum, isMinor, ref iRed, ref iGreen, ref iBlue);
+                Color backColor = Color.FromArgb(255, iRed, iGreen, iBlue);
                 listViewTonic.Items.Clear();
-                using (List<LGChordData>.Enumerator enumerator = _oChordProgressData._oTonicChordList.GetEnumerator())
+                foreach (LGChordData oChordData in _oChordProgressData._oTonicChordList)
                 {
-                    while (enumerator.MoveNext())
-                    {
-                        LGChordData current = enumerator.Current;
-                        listViewTonic.Items.Add(makeChordListViewItem(current));
-                    }
+                    listViewTonic.Items.Add(makeChordListViewItem(oChordData));
                 }
                 listViewTonic.BackColor = backColor;
                 listViewDominant.Items.Clear();
-                using (List<LGChordData>.Enumerator enumerator2 = _oChordProgressData._oDomiChordList.GetEnumerator())
+                foreach (LGChordData oChordData in _oChordProgressData._oDomiChordList)
                 {
-                    while (enumerator2.MoveNext())
-                    {
-                        LGChordData current2 = enumerator2.Current;
-                        listViewDominant.Items.Add(makeChordListViewItem(current2));
-                    }
+                    listViewDominant.Items.Add(makeChordListViewItem(oChordData));
                 }
                 listViewDominant.BackColor = backColor;
                 listViewSubDomi.Items.Clear();
-                using (List<LGChordData>.Enumerator enumerator3 = _oChordProgressData._oSdChordList.GetEnumerator())
+                foreach (LGChordData oChordData in _oChordProgressData._oSdChordList)
                 {
-                    while (enumerator3.MoveNext())
-                    {
-                        LGChordData current3 = enumerator3.Current;
-                        listViewSubDomi.Items.Add(makeChordListViewItem(current3));
-                    }
+                    listViewSubDomi.Items.Add(makeChordListViewItem(oChordData));
                 }
                 listViewSubDomi.BackColor = backColor;
                 listViewSubDomiM.Items.Clear();
-                using (List<LGChordData>.Enumerator enumerator4 = _oChordProgressData._oSdmChordList.GetEnumerator())
+                foreach (LGChordData oChordData in _oChordProgressData._oSdmChordList)
                 {
-                    while (enumerator4.MoveNext())
-                    {
-                        LGChordData current4 = enumerator4.Current;
-                        listViewSubDomiM.Items.Add(makeChordListViewItem(current4));
-                    }
+                    listViewSubDomiM.Items.Add(makeChordListViewItem(oChordData));
                 }
                 listViewSubDomiM.BackColor = backColor;
                 listViewChordPatternList.Items.Clear();
@@ -532,44 +512,44 @@ namespace MuLogical
                 // Patterns of the form tonic[0], another tonic, subdominant, dominant. Tonic index
                 // 0 is skipped as the second chord. Every pattern-building loop keeps only
                 // combinations whose chords are all diatonic.
-                foreach (LGChordData current5 in (IEnumerable<LGChordData>)_oChordProgressData._oDomiChordList)
+                foreach (LGChordData oDomiChordData in _oChordProgressData._oDomiChordList)
                 {
-                    foreach (LGChordData current6 in (IEnumerable<LGChordData>)_oChordProgressData._oSdChordList)
+                    foreach (LGChordData oSdChordData in _oChordProgressData._oSdChordList)
                     {
                         for (int i = 1; i < _oChordProgressData._oTonicChordList.Count; i++)
                         {
-                            LGChordData lGChordData = _oChordProgressData._oTonicChordList[i];
-                            if (lGChordData._isDiaTonic && current6._isDiaTonic && current5._isDiaTonic)
+                            LGChordData oTonicChordData = _oChordProgressData._oTonicChordList[i];
+                            if (oTonicChordData._isDiaTonic && oSdChordData._isDiaTonic && oDomiChordData._isDiaTonic)
                             {
-                                addChordPattern(_oChordProgressData._oTonicChordList[0], lGChordData, current6, current5);
+                                addChordPattern(_oChordProgressData._oTonicChordList[0], oTonicChordData, oSdChordData, oDomiChordData);
                             }
                         }
                     }
                 }
                 // Patterns of the form tonic[0], dominant, tonic, subdominant.
-                foreach (LGChordData current7 in (IEnumerable<LGChordData>)_oChordProgressData._oSdChordList)
+                foreach (LGChordData oSdChordData in _oChordProgressData._oSdChordList)
                 {
-                    foreach (LGChordData current8 in (IEnumerable<LGChordData>)_oChordProgressData._oTonicChordList)
+                    foreach (LGChordData oTonicChordData in _oChordProgressData._oTonicChordList)
                     {
-                        foreach (LGChordData current9 in (IEnumerable<LGChordData>)_oChordProgressData._oDomiChordList)
+                        foreach (LGChordData oDomiChordData in _oChordProgressData._oDomiChordList)
                         {
-                            if (current9._isDiaTonic && current8._isDiaTonic && current7._isDiaTonic)
+                            if (oDomiChordData._isDiaTonic && oTonicChordData._isDiaTonic && oSdChordData._isDiaTonic)
                             {
-                                addChordPattern(_oChordProgressData._oTonicChordList[0], current9, current8, current7);
+                                addChordPattern(_oChordProgressData._oTonicChordList[0], oDomiChordData, oTonicChordData, oSdChordData);
                             }
                         }
                     }
                 }
                 // Patterns of the form tonic[0], subdominant, dominant, tonic.
-                foreach (LGChordData current10 in (IEnumerable<LGChordData>)_oChordProgressData._oTonicChordList)
+                foreach (LGChordData oTonicChordData in _oChordProgressData._oTonicChordList)
                 {
-                    foreach (LGChordData current11 in (IEnumerable<LGChordData>)_oChordProgressData._oDomiChordList)
+                    foreach (LGChordData oDomiChordData in _oChordProgressData._oDomiChordList)
                     {
-                        foreach (LGChordData current12 in (IEnumerable<LGChordData>)_oChordProgressData._oSdChordList)
+                        foreach (LGChordData oSdChordData in _oChordProgressData._oSdChordList)
                         {
-                            if (current12._isDiaTonic && current11._isDiaTonic && current10._isDiaTonic)
+                            if (oSdChordData._isDiaTonic && oDomiChordData._isDiaTonic && oTonicChordData._isDiaTonic)
                             {
-                                addChordPattern(_oChordProgressData._oTonicChordList[0], current12, current11, current10);
+                                addChordPattern(_oChordProgressData._oTonicChordList[0], oSdChordData, oDomiChordData, oTonicChordData);
                             }
                         }
                     }
@@ -579,17 +559,17 @@ namespace MuLogical
                 // order.
                 for (int j = 0; j < _oChordProgressData._oTonicChordList.Count; j++)
                 {
-                    LGChordData lGChordData2 = _oChordProgressData._oTonicChordList[j];
+                    LGChordData oTonicChordData1 = _oChordProgressData._oTonicChordList[j];
                     for (int k = 0; k < _oChordProgressData._oTonicChordList.Count; k++)
                     {
-                        LGChordData lGChordData3 = _oChordProgressData._oTonicChordList[k];
-                        foreach (LGChordData current13 in (IEnumerable<LGChordData>)_oChordProgressData._oDomiChordList)
+                        LGChordData oTonicChordData2 = _oChordProgressData._oTonicChordList[k];
+                        foreach (LGChordData oDomiChordData in _oChordProgressData._oDomiChordList)
                         {
-                            foreach (LGChordData current14 in (IEnumerable<LGChordData>)_oChordProgressData._oSdChordList)
+                            foreach (LGChordData oSdChordData in _oChordProgressData._oSdChordList)
                             {
-                                if (j != k && current14._isDiaTonic && current13._isDiaTonic && lGChordData3._isDiaTonic && lGChordData2._isDiaTonic)
+                                if (j != k && oSdChordData._isDiaTonic && oDomiChordData._isDiaTonic && oTonicChordData2._isDiaTonic && oTonicChordData1._isDiaTonic)
                                 {
-                                    addChordPattern(current14, current13, lGChordData3, lGChordData2);
+                                    addChordPattern(oSdChordData, oDomiChordData, oTonicChordData2, oTonicChordData1);
                                 }
                             }
                         }
@@ -665,10 +645,10 @@ namespace MuLogical
                 int selectedIndex = listViewTonic.SelectedIndices[0];
                 // A new LGChordData is built from the list entry and given the chosen length. The
                 // entry itself, which is shared with the preview lists, keeps its own length.
-                LGChordData lGChordData = new LGChordData(_oChordProgressData._oTonicChordList[selectedIndex]);
-                lGChordData._lTimeLength = _lChordSetTimeLength;
-                _oChordProgress._oChordList.Add(lGChordData);
-                addChord(-1, lGChordData);
+                LGChordData oChordData = new LGChordData(_oChordProgressData._oTonicChordList[selectedIndex]);
+                oChordData._lTimeLength = _lChordSetTimeLength;
+                _oChordProgress._oChordList.Add(oChordData);
+                addChord(-1, oChordData);
                 listViewTonic.Focus();
             }
             catch (Exception oException)
@@ -682,12 +662,12 @@ namespace MuLogical
             try
             {
                 int selectedIndex = listViewTonic.SelectedIndices[0];
-                LGChordData item = _oChordProgressData._oTonicChordList[selectedIndex];
+                LGChordData oChordData = _oChordProgressData._oTonicChordList[selectedIndex];
                 // Single-chord previews always play at tempo 90. Only the pattern and progression
                 // previews use the tempo control.
                 DawFile dawFile = LGMidPatternData.makeDawFileFromChordList(new List<LGChordData>
             {
-              item
+              oChordData
             }, 90u, ComDatas._oConfManager._oOption._usTimeBase, 0, true, false);
                 ComDatas._oPlayControlMgr.start(dawFile, 0L, false);
                 setMusicStopSet();
@@ -704,16 +684,16 @@ namespace MuLogical
             try
             {
                 int selectedIndex = listViewTonic.SelectedIndices[0];
-                LGChordData lGChordData = new LGChordData(_oChordProgressData._oTonicChordList[selectedIndex]);
-                lGChordData._lTimeLength = _lChordSetTimeLength;
+                LGChordData oChordData = new LGChordData(_oChordProgressData._oTonicChordList[selectedIndex]);
+                oChordData._lTimeLength = _lChordSetTimeLength;
                 // Insert goes in front of the checked chord. Incrementing first and inserting at
                 // the old index keeps _iCheckIndex on the same checked chord. For example, with
                 // chord 2 checked, the index becomes 3 and the new chord takes position 2.
                 _iCheckIndex++;
                 // The list and the panel must both get the chord at the same index, so the list
                 // insert and the addChord call below use the same value.
-                _oChordProgress._oChordList.Insert(_iCheckIndex - 1, lGChordData);
-                addChord(_iCheckIndex - 1, lGChordData);
+                _oChordProgress._oChordList.Insert(_iCheckIndex - 1, oChordData);
+                addChord(_iCheckIndex - 1, oChordData);
                 listViewTonic.Focus();
             }
             catch (Exception oException)
@@ -750,10 +730,10 @@ namespace MuLogical
             try
             {
                 int selectedIndex = listViewDominant.SelectedIndices[0];
-                LGChordData lGChordData = new LGChordData(_oChordProgressData._oDomiChordList[selectedIndex]);
-                lGChordData._lTimeLength = _lChordSetTimeLength;
-                _oChordProgress._oChordList.Add(lGChordData);
-                addChord(-1, lGChordData);
+                LGChordData oChordData = new LGChordData(_oChordProgressData._oDomiChordList[selectedIndex]);
+                oChordData._lTimeLength = _lChordSetTimeLength;
+                _oChordProgress._oChordList.Add(oChordData);
+                addChord(-1, oChordData);
                 listViewDominant.Focus();
             }
             catch (Exception oException)
@@ -767,10 +747,10 @@ namespace MuLogical
             try
             {
                 int selectedIndex = listViewDominant.SelectedIndices[0];
-                LGChordData item = _oChordProgressData._oDomiChordList[selectedIndex];
+                LGChordData oChordData = _oChordProgressData._oDomiChordList[selectedIndex];
                 DawFile dawFile = LGMidPatternData.makeDawFileFromChordList(new List<LGChordData>
             {
-              item
+              oChordData
             }, 90u, ComDatas._oConfManager._oOption._usTimeBase, 0, true, false);
                 ComDatas._oPlayControlMgr.start(dawFile, 0L, false);
                 setMusicStopSet();
@@ -787,11 +767,11 @@ namespace MuLogical
             try
             {
                 int selectedIndex = listViewDominant.SelectedIndices[0];
-                LGChordData lGChordData = new LGChordData(_oChordProgressData._oDomiChordList[selectedIndex]);
-                lGChordData._lTimeLength = _lChordSetTimeLength;
+                LGChordData oChordData = new LGChordData(_oChordProgressData._oDomiChordList[selectedIndex]);
+                oChordData._lTimeLength = _lChordSetTimeLength;
                 _iCheckIndex++;
-                _oChordProgress._oChordList.Insert(_iCheckIndex - 1, lGChordData);
-                addChord(_iCheckIndex - 1, lGChordData);
+                _oChordProgress._oChordList.Insert(_iCheckIndex - 1, oChordData);
+                addChord(_iCheckIndex - 1, oChordData);
                 listViewDominant.Focus();
             }
             catch (Exception oException)
@@ -828,10 +808,10 @@ namespace MuLogical
             try
             {
                 int selectedIndex = listViewSubDomi.SelectedIndices[0];
-                LGChordData lGChordData = new LGChordData(_oChordProgressData._oSdChordList[selectedIndex]);
-                lGChordData._lTimeLength = _lChordSetTimeLength;
-                _oChordProgress._oChordList.Add(lGChordData);
-                addChord(-1, lGChordData);
+                LGChordData oChordData = new LGChordData(_oChordProgressData._oSdChordList[selectedIndex]);
+                oChordData._lTimeLength = _lChordSetTimeLength;
+                _oChordProgress._oChordList.Add(oChordData);
+                addChord(-1, oChordData);
                 listViewSubDomi.Focus();
             }
             catch (Exception oException)
@@ -845,10 +825,10 @@ namespace MuLogical
             try
             {
                 int selectedIndex = listViewSubDomi.SelectedIndices[0];
-                LGChordData item = _oChordProgressData._oSdChordList[selectedIndex];
+                LGChordData oChordData = _oChordProgressData._oSdChordList[selectedIndex];
                 DawFile dawFile = LGMidPatternData.makeDawFileFromChordList(new List<LGChordData>
             {
-              item
+              oChordData
             }, 90u, ComDatas._oConfManager._oOption._usTimeBase, 0, true, false);
                 ComDatas._oPlayControlMgr.start(dawFile, 0L, false);
                 setMusicStopSet();
@@ -865,11 +845,11 @@ namespace MuLogical
             try
             {
                 int selectedIndex = listViewSubDomi.SelectedIndices[0];
-                LGChordData lGChordData = new LGChordData(_oChordProgressData._oSdChordList[selectedIndex]);
-                lGChordData._lTimeLength = _lChordSetTimeLength;
+                LGChordData oChordData = new LGChordData(_oChordProgressData._oSdChordList[selectedIndex]);
+                oChordData._lTimeLength = _lChordSetTimeLength;
                 _iCheckIndex++;
-                _oChordProgress._oChordList.Insert(_iCheckIndex - 1, lGChordData);
-                addChord(_iCheckIndex - 1, lGChordData);
+                _oChordProgress._oChordList.Insert(_iCheckIndex - 1, oChordData);
+                addChord(_iCheckIndex - 1, oChordData);
                 listViewSubDomi.Focus();
             }
             catch (Exception oException)
@@ -906,10 +886,10 @@ namespace MuLogical
             try
             {
                 int selectedIndex = listViewSubDomiM.SelectedIndices[0];
-                LGChordData lGChordData = new LGChordData(_oChordProgressData._oSdmChordList[selectedIndex]);
-                lGChordData._lTimeLength = _lChordSetTimeLength;
-                _oChordProgress._oChordList.Add(lGChordData);
-                addChord(-1, lGChordData);
+                LGChordData oChordData = new LGChordData(_oChordProgressData._oSdmChordList[selectedIndex]);
+                oChordData._lTimeLength = _lChordSetTimeLength;
+                _oChordProgress._oChordList.Add(oChordData);
+                addChord(-1, oChordData);
                 listViewSubDomiM.Focus();
             }
             catch (Exception oException)
@@ -923,10 +903,10 @@ namespace MuLogical
             try
             {
                 int selectedIndex = listViewSubDomiM.SelectedIndices[0];
-                LGChordData item = _oChordProgressData._oSdmChordList[selectedIndex];
+                LGChordData oChordData = _oChordProgressData._oSdmChordList[selectedIndex];
                 DawFile dawFile = LGMidPatternData.makeDawFileFromChordList(new List<LGChordData>
             {
-              item
+              oChordData
             }, 90u, ComDatas._oConfManager._oOption._usTimeBase, 0, true, false);
                 ComDatas._oPlayControlMgr.start(dawFile, 0L, false);
                 setMusicStopSet();
@@ -943,11 +923,11 @@ namespace MuLogical
             try
             {
                 int selectedIndex = listViewSubDomiM.SelectedIndices[0];
-                LGChordData lGChordData = new LGChordData(_oChordProgressData._oSdmChordList[selectedIndex]);
-                lGChordData._lTimeLength = _lChordSetTimeLength;
+                LGChordData oChordData = new LGChordData(_oChordProgressData._oSdmChordList[selectedIndex]);
+                oChordData._lTimeLength = _lChordSetTimeLength;
                 _iCheckIndex++;
-                _oChordProgress._oChordList.Insert(_iCheckIndex - 1, lGChordData);
-                addChord(_iCheckIndex - 1, lGChordData);
+                _oChordProgress._oChordList.Insert(_iCheckIndex - 1, oChordData);
+                addChord(_iCheckIndex - 1, oChordData);
                 listViewSubDomiM.Focus();
             }
             catch (Exception oException)
@@ -988,16 +968,12 @@ namespace MuLogical
             try
             {
                 int selectedIndex = listViewChordPatternList.SelectedIndices[0];
-                using (List<LGChordData>.Enumerator enumerator = _oChordPatternList[selectedIndex].GetEnumerator())
+                foreach (LGChordData oPatternChordData in _oChordPatternList[selectedIndex])
                 {
-                    while (enumerator.MoveNext())
-                    {
-                        LGChordData current = enumerator.Current;
-                        LGChordData lGChordData = new LGChordData(current);
-                        lGChordData._lTimeLength = _lChordSetTimeLength;
-                        _oChordProgress._oChordList.Add(lGChordData);
-                        addChord(-1, lGChordData);
-                    }
+                    LGChordData oChordData = new LGChordData(oPatternChordData);
+                    oChordData._lTimeLength = _lChordSetTimeLength;
+                    _oChordProgress._oChordList.Add(oChordData);
+                    addChord(-1, oChordData);
                 }
                 listViewChordPatternList.Focus();
             }
@@ -1038,11 +1014,11 @@ namespace MuLogical
                 List<LGChordData> list = _oChordPatternList[selectedIndex];
                 for (int i = 0; i < list.Count; i++)
                 {
-                    LGChordData lGChordData = new LGChordData(list[i]);
-                    lGChordData._lTimeLength = _lChordSetTimeLength;
+                    LGChordData oChordData = new LGChordData(list[i]);
+                    oChordData._lTimeLength = _lChordSetTimeLength;
                     _iCheckIndex++;
-                    _oChordProgress._oChordList.Insert(_iCheckIndex - 1, lGChordData);
-                    addChord(_iCheckIndex - 1, lGChordData);
+                    _oChordProgress._oChordList.Insert(_iCheckIndex - 1, oChordData);
+                    addChord(_iCheckIndex - 1, oChordData);
                 }
                 listViewChordPatternList.Focus();
             }
@@ -1201,9 +1177,9 @@ namespace MuLogical
             try
             {
                 Control control = panelChordProgress.Controls[_iCheckIndex];
-                LGChordData item = _oChordProgress._oChordList[_iCheckIndex];
+                LGChordData oChordData = _oChordProgress._oChordList[_iCheckIndex];
                 _oChordProgress._oChordList.RemoveAt(_iCheckIndex);
-                _oChordProgress._oChordList.Insert(_iCheckIndex - 1, item);
+                _oChordProgress._oChordList.Insert(_iCheckIndex - 1, oChordData);
                 panelChordProgress.Controls.Remove(control);
                 settingChordPanel(_iCheckIndex - 1, control);
                 _iCheckIndex--;
@@ -1242,9 +1218,9 @@ namespace MuLogical
             try
             {
                 Control control = panelChordProgress.Controls[_iCheckIndex];
-                LGChordData item = _oChordProgress._oChordList[_iCheckIndex];
+                LGChordData oChordData = _oChordProgress._oChordList[_iCheckIndex];
                 _oChordProgress._oChordList.RemoveAt(_iCheckIndex);
-                _oChordProgress._oChordList.Insert(_iCheckIndex + 1, item);
+                _oChordProgress._oChordList.Insert(_iCheckIndex + 1, oChordData);
                 panelChordProgress.Controls.Remove(control);
                 settingChordPanel(_iCheckIndex + 1, control);
                 _iCheckIndex++;
@@ -1652,11 +1628,11 @@ namespace MuLogical
             // Set explicitly as well as through the combo handler, since that handler does not run
             // when the stored index equals the current SelectedIndex.
             _lChordSetTimeLength = LGChordData.getTimeLengthFromCombo(oChordProgress._iTimeLengthIndex, ComDatas._oConfManager._oOption._usTimeBase);
-            foreach (LGChordData current in oChordProgress._oChordList)
+            foreach (LGChordData oChordData in oChordProgress._oChordList)
             {
                 // Stored chords are displayed as they are. They are not added to the list again,
                 // because they are already in it.
-                addChord(-1, current);
+                addChord(-1, oChordData);
             }
             _isChordEdit = false;
         }
