@@ -521,14 +521,14 @@ namespace MuLogicalVst
                 IntPtr.Zero, // セキュリティ NULL
                 PAGE_READWRITE, // ページ保護属性
                 0, // ビューシリアルサイズ上位
-                4096, // ビューシリアルサイズ下位
+                VST_SH_MEM_SIZE, // ビューシリアルサイズ下位
                 "MuLogicalSharedMemory_Play"); // 共有メモリのオブジェクト名称
                 _ipPlayShmemPtr = MapViewOfFile(
                 _ipPlayHandle, // ファイルの読み書き用ハンドル
                 SECTION_MAP_READ + SECTION_MAP_WRITE, // アクセス権
                 0, // オフセット上位
                 0, // オフセット下位
-                4096);
+                VST_SH_MEM_SIZE);
 
                 //-------------------------------
                 // VST初期化・オーディオファイル読み込みデータ
@@ -538,7 +538,7 @@ namespace MuLogicalVst
                 IntPtr.Zero, // セキュリティ NULL
                 PAGE_READWRITE, // ページ保護属性
                 0, // ビューシリアルサイズ上位
-                4096, // ビューシリアルサイズ下位
+                VST_SH_MEM_SIZE, // ビューシリアルサイズ下位
                 "MuLogicalSharedMemory_Data"); // 共有メモリのオブジェクト名称
 
                 _ipDataShmemPtr = MapViewOfFile(
@@ -546,7 +546,7 @@ namespace MuLogicalVst
                 SECTION_MAP_READ + SECTION_MAP_WRITE, // アクセス権
                 0, // オフセット上位
                 0, // オフセット下位
-                4096);
+                VST_SH_MEM_SIZE);
 
                 //-------------------------------
                 // VSTイベントデータ
@@ -556,14 +556,14 @@ namespace MuLogicalVst
                 IntPtr.Zero, // セキュリティ NULL
                 PAGE_READWRITE, // ページ保護属性
                 0, // ビューシリアルサイズ上位
-                4096, // ビューシリアルサイズ下位
+                VST_SH_MEM_SIZE, // ビューシリアルサイズ下位
                 "MuLogicalSharedMemory_Evnt"); // 共有メモリのオブジェクト名称
                 _ipEvntShmemPtr = MapViewOfFile(
                 _ipEvntHandle, // ファイルの読み書き用ハンドル
                 SECTION_MAP_READ + SECTION_MAP_WRITE, // アクセス権
                 0, // オフセット上位
                 0, // オフセット下位
-                4096);
+                VST_SH_MEM_SIZE);
 
                 if (_ipPlayShmemPtr != IntPtr.Zero &&
                     _ipDataShmemPtr != IntPtr.Zero &&
