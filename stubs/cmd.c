@@ -1,6 +1,6 @@
 /*
  * cmd.c -> cmd.exe: stand-in for cmd.exe as DFMagentaForm.cs runs it with the Magenta
- * generator (an outside machine-learning program): `cmd.exe /k <AppDir>\magenteExec.bat`.
+ * generator (an outside machine-learning program): `cmd.exe /k <AppDir>\magentaExec.bat`.
  * It runs that batch file (drive line, `cd <generator folder>`, the Python environment's
  * activate script, which is not there and is skipped), then, since /k leaves the console
  * to the user, runs the batch file the user types there: $MULOGICAL_CMD_INPUT (default

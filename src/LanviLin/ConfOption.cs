@@ -69,13 +69,13 @@ namespace MuLogical
         public string _sCultureName = "ja-JP";
 
         /// <summary> Magentaのドライブ </summary>
-        public string _sMegentaDrive = "";
+        public string _sMagentaDrive = "";
         /// <summary> Magentaの実行フォルダ </summary>
-        public string _sMegentaExecFolder = "";
+        public string _sMagentaExecFolder = "";
         /// <summary> Magentaの学習データフォルダ </summary>
-        public string _sMegentaDataFolder = "";
+        public string _sMagentaDataFolder = "";
         /// <summary> Magentaの最初のメロディーフォルダ </summary>
-        public string _sMegentaFirstMeloFolder = "";
+        public string _sMagentaFirstMeloFolder = "";
 
         /// <summary> コンストラクタ </summary>
         public ConfOption() { }

@@ -504,19 +504,19 @@ namespace MuLogical
 			oWriter.WriteEndElement();
 
 			oWriter.WriteStartElement("MegentaDrive");
-			oWriter.WriteString(_oOption._sMegentaDrive);
+			oWriter.WriteString(_oOption._sMagentaDrive);
 			oWriter.WriteEndElement();
 
 			oWriter.WriteStartElement("MegentaExecFolder");
-			oWriter.WriteString(_oOption._sMegentaExecFolder);
+			oWriter.WriteString(_oOption._sMagentaExecFolder);
 			oWriter.WriteEndElement();
 
 			oWriter.WriteStartElement("MegentaDataFolder");
-			oWriter.WriteString(_oOption._sMegentaDataFolder);
+			oWriter.WriteString(_oOption._sMagentaDataFolder);
 			oWriter.WriteEndElement();
 
 			oWriter.WriteStartElement("MegentaFirstMeloFolder");
-			oWriter.WriteString(_oOption._sMegentaFirstMeloFolder);
+			oWriter.WriteString(_oOption._sMagentaFirstMeloFolder);
 			oWriter.WriteEndElement();
 		}
 
@@ -1262,22 +1262,22 @@ namespace MuLogical
 
 					else if (oReader.LocalName.Equals("MegentaDrive"))
 					{
-						_oOption._sMegentaDrive = oReader.ReadElementString();
+						_oOption._sMagentaDrive = oReader.ReadElementString();
 					}
 
 					else if (oReader.LocalName.Equals("MegentaExecFolder"))
 					{
-						_oOption._sMegentaExecFolder = oReader.ReadElementString();
+						_oOption._sMagentaExecFolder = oReader.ReadElementString();
 					}
 
 					else if (oReader.LocalName.Equals("MegentaDataFolder"))
 					{
-						_oOption._sMegentaDataFolder = oReader.ReadElementString();
+						_oOption._sMagentaDataFolder = oReader.ReadElementString();
 					}
 
 					else if (oReader.LocalName.Equals("MegentaFirstMeloFolder"))
 					{
-						_oOption._sMegentaFirstMeloFolder = oReader.ReadElementString();
+						_oOption._sMagentaFirstMeloFolder = oReader.ReadElementString();
 					}
 
 				}

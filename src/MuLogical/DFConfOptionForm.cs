@@ -279,7 +279,7 @@ namespace MuLogical
 
 				// Drive names from DriveInfo include the trailing separator, so the stored drive
 				// must match that exact text.
-				if( comboBoxDrive.Items[ i ].ToString() == ComDatas._oConfManager._oOption._sMegentaDrive ) {
+				if( comboBoxDrive.Items[ i ].ToString() == ComDatas._oConfManager._oOption._sMagentaDrive ) {
 
 					comboBoxDrive.SelectedIndex = i;
 					break;
@@ -295,13 +295,13 @@ namespace MuLogical
 			}
 
 			// Magentaフォルダーの設定
-			textBoxMagentaFolder.Text = ComDatas._oConfManager._oOption._sMegentaExecFolder;
+			textBoxMagentaFolder.Text = ComDatas._oConfManager._oOption._sMagentaExecFolder;
 
 			// 学習データフォルダの設定
-			textBoxMagentaDataFolder.Text = ComDatas._oConfManager._oOption._sMegentaDataFolder;
+			textBoxMagentaDataFolder.Text = ComDatas._oConfManager._oOption._sMagentaDataFolder;
 
 			// 最初のフレーズデータ
-			textBoxMagentaFirstMeloFolder.Text = ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder;
+			textBoxMagentaFirstMeloFolder.Text = ComDatas._oConfManager._oOption._sMagentaFirstMeloFolder;
 		}
 
 		/// <summary>
@@ -401,17 +401,17 @@ namespace MuLogical
 				//Driveの取得
 				if( comboBoxDrive.SelectedIndex != -1 ) {
 					// With no drive selected, the previously stored drive is kept.
-					ComDatas._oConfManager._oOption._sMegentaDrive = comboBoxDrive.SelectedItem.ToString();
+					ComDatas._oConfManager._oOption._sMagentaDrive = comboBoxDrive.SelectedItem.ToString();
 				}
 
 				// Magentaフォルダの取得
-				ComDatas._oConfManager._oOption._sMegentaExecFolder = textBoxMagentaFolder.Text;
+				ComDatas._oConfManager._oOption._sMagentaExecFolder = textBoxMagentaFolder.Text;
 
 				// 学習データフォルダの取得
-				ComDatas._oConfManager._oOption._sMegentaDataFolder = textBoxMagentaDataFolder.Text;
+				ComDatas._oConfManager._oOption._sMagentaDataFolder = textBoxMagentaDataFolder.Text;
 
 				// 最初のフレーズデータ
-				ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder = textBoxMagentaFirstMeloFolder.Text;
+				ComDatas._oConfManager._oOption._sMagentaFirstMeloFolder = textBoxMagentaFirstMeloFolder.Text;
 
 				//　MIDI出力デバイス変更
 				if( isOutMidDeviceChange ) {

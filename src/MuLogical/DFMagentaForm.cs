@@ -629,21 +629,21 @@ namespace MuLogical
         {
             try
             {
-                if (!Directory.Exists(ComDatas._oConfManager._oOption._sMegentaExecFolder))
+                if (!Directory.Exists(ComDatas._oConfManager._oOption._sMagentaExecFolder))
                 {
-                    throw new MagentaException(string.Format(MagentaException.DF_MSG_NOT_EXIST_MAGENTA_FOLDER, ComDatas._oConfManager._oOption._sMegentaExecFolder), MessageBoxIcon.Exclamation);
+                    throw new MagentaException(string.Format(MagentaException.DF_MSG_NOT_EXIST_MAGENTA_FOLDER, ComDatas._oConfManager._oOption._sMagentaExecFolder), MessageBoxIcon.Exclamation);
                 }
-                if (!Directory.Exists(ComDatas._oConfManager._oOption._sMegentaDataFolder))
+                if (!Directory.Exists(ComDatas._oConfManager._oOption._sMagentaDataFolder))
                 {
-                    throw new MagentaException(string.Format(MagentaException.DF_MSG_NOT_EXIST_MAGENTA_DATA_FOLDER, ComDatas._oConfManager._oOption._sMegentaDataFolder), MessageBoxIcon.Exclamation);
+                    throw new MagentaException(string.Format(MagentaException.DF_MSG_NOT_EXIST_MAGENTA_DATA_FOLDER, ComDatas._oConfManager._oOption._sMagentaDataFolder), MessageBoxIcon.Exclamation);
                 }
-                if (!Directory.Exists(ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder))
+                if (!Directory.Exists(ComDatas._oConfManager._oOption._sMagentaFirstMeloFolder))
                 {
-                    throw new MagentaException(string.Format(MagentaException.DF_MSG_NOT_EXIST_MAGENTA_FIRST_MELO_FOLDER, ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder), MessageBoxIcon.Exclamation);
+                    throw new MagentaException(string.Format(MagentaException.DF_MSG_NOT_EXIST_MAGENTA_FIRST_MELO_FOLDER, ComDatas._oConfManager._oOption._sMagentaFirstMeloFolder), MessageBoxIcon.Exclamation);
                 }
                 // These subfolder names are shared with getOutputDir, so a new type needs an entry
                 // in both places.
-                string sOutputFolder = ComDatas._oConfManager._oOption._sMegentaExecFolder + "\\output";
+                string sOutputFolder = ComDatas._oConfManager._oOption._sMagentaExecFolder + "\\output";
                 if (!Directory.Exists(sOutputFolder))
                 {
                     Directory.CreateDirectory(sOutputFolder);
@@ -692,7 +692,7 @@ namespace MuLogical
         /// </summary>
         private string getOutputDir()
         {
-            string sOutputDir = ComDatas._oConfManager._oOption._sMegentaExecFolder + "\\output";
+            string sOutputDir = ComDatas._oConfManager._oOption._sMagentaExecFolder + "\\output";
 
             if (comboBoxType.SelectedIndex == 0)
             {
@@ -840,7 +840,7 @@ namespace MuLogical
 
                 comboBoxVaeMode.SelectedIndex = 0;
 
-                var directory = new DirectoryInfo(ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder);
+                var directory = new DirectoryInfo(ComDatas._oConfManager._oOption._sMagentaFirstMeloFolder);
                 // Newest files come first. Sorting by date then time of day gives the same order
                 // as sorting by the full last-write timestamp.
                 string[] sMidiFileNames = directory.GetFiles("*.mid")
@@ -925,7 +925,7 @@ namespace MuLogical
             BinaryReader oFileFh = null;
             try
             {
-                string sPath = ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
+                string sPath = ComDatas._oConfManager._oOption._sMagentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
 
                 DawFile oDawFile = new DawFile(true);
                 FileInfo oFi = new FileInfo(sPath);
@@ -1103,7 +1103,7 @@ namespace MuLogical
                 {
                     // Melody RNN
                     string conf = comboBoxConfig.Text;
-                    string dataDir = ComDatas._oConfManager._oOption._sMegentaDataFolder;
+                    string dataDir = ComDatas._oConfManager._oOption._sMagentaDataFolder;
                     // Each check runs only when the config text matches its name exactly. A config
                     // not in the list skips the check and still writes its bundle path.
                     if ((conf == "basic_rnn") && (!File.Exists(dataDir + "\\basic_rnn.mag")))
@@ -1127,7 +1127,7 @@ namespace MuLogical
                     // appending, so only the last generated command is kept. UTF-8 without a BOM
                     // is used, because a BOM at the start would become part of the first command
                     // cmd reads.
-                    using (var writer = new StreamWriter(ComDatas._oConfManager._oOption._sMegentaExecFolder + "\\go.bat", false, oUTF8))
+                    using (var writer = new StreamWriter(ComDatas._oConfManager._oOption._sMagentaExecFolder + "\\go.bat", false, oUTF8))
                     {
                         // Each unit in the steps control becomes 16 generator steps. The control
                         // runs 4..48 in steps of 4, giving 64..768 steps, e.g. 8 gives 128.
@@ -1157,7 +1157,7 @@ namespace MuLogical
                         }
                         else
                         {
-                            string sFirstMelo = ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
+                            string sFirstMelo = ComDatas._oConfManager._oOption._sMagentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
                             writer.WriteLine("--primer_midi=\"" + sFirstMelo + "\"");
                         }
                     }
@@ -1166,13 +1166,13 @@ namespace MuLogical
                 {
                     // Drum RNN
                     string conf = comboBoxConfig.Text;
-                    string dataDir = ComDatas._oConfManager._oOption._sMegentaDataFolder;
+                    string dataDir = ComDatas._oConfManager._oOption._sMagentaDataFolder;
                     if (!File.Exists(dataDir + "\\drum_kit_rnn.mag"))
                     {
                         throw new MagentaException(string.Format(MagentaException.DF_MSG_NOT_LEARN_DATA, "drum_kit_rnn.mag"), MessageBoxIcon.Exclamation);
                     }
 
-                    using (var writer = new StreamWriter(ComDatas._oConfManager._oOption._sMegentaExecFolder + "\\go.bat", false, oUTF8))
+                    using (var writer = new StreamWriter(ComDatas._oConfManager._oOption._sMagentaExecFolder + "\\go.bat", false, oUTF8))
                     {
                         int steps = (int)numericUpDownNumStep.Value * 16;
                         writer.WriteLine("drums_rnn_generate ^");
@@ -1197,7 +1197,7 @@ namespace MuLogical
                         }
                         else
                         {
-                            string sFirstMelo = ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
+                            string sFirstMelo = ComDatas._oConfManager._oOption._sMagentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
                             writer.WriteLine("--primer_midi=\"" + sFirstMelo + "\"");
                         }
                     }
@@ -1206,7 +1206,7 @@ namespace MuLogical
                 {
                     // MusicVAE
                     string conf = comboBoxConfig.Text;
-                    string dataDir = ComDatas._oConfManager._oOption._sMegentaDataFolder;
+                    string dataDir = ComDatas._oConfManager._oOption._sMagentaDataFolder;
 
                     if (conf == "cat-mel_2bar_big")
                     {
@@ -1286,7 +1286,7 @@ namespace MuLogical
                         }
                     }
 
-                    using (var writer = new StreamWriter(ComDatas._oConfManager._oOption._sMegentaExecFolder + "\\go.bat", false, oUTF8))
+                    using (var writer = new StreamWriter(ComDatas._oConfManager._oOption._sMagentaExecFolder + "\\go.bat", false, oUTF8))
                     {
                         writer.WriteLine("music_vae_generate ^");
                         // Both drum variants pass the same --config name and differ only in the
@@ -1325,13 +1325,13 @@ namespace MuLogical
                 {
                     // Improviser RNN
                     string conf = comboBoxConfig.Text;
-                    string dataDir = ComDatas._oConfManager._oOption._sMegentaDataFolder;
+                    string dataDir = ComDatas._oConfManager._oOption._sMagentaDataFolder;
                     if (!File.Exists(dataDir + "\\chord_pitches_improv.mag"))
                     {
                         throw new MagentaException(string.Format(MagentaException.DF_MSG_NOT_LEARN_DATA, "chord_pitches_improv.mag"), MessageBoxIcon.Exclamation);
                     }
 
-                    using (var writer = new StreamWriter(ComDatas._oConfManager._oOption._sMegentaExecFolder + "\\go.bat", false, oUTF8))
+                    using (var writer = new StreamWriter(ComDatas._oConfManager._oOption._sMagentaExecFolder + "\\go.bat", false, oUTF8))
                     {
                         writer.WriteLine("improv_rnn_generate ^");
 
@@ -1370,7 +1370,7 @@ namespace MuLogical
                         }
                         else
                         {
-                            string sFirstMelo = ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
+                            string sFirstMelo = ComDatas._oConfManager._oOption._sMagentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
                             writer.WriteLine("--primer_midi=\"" + sFirstMelo + "\"");
                         }
                     }
@@ -1378,13 +1378,13 @@ namespace MuLogical
                 else if (comboBoxType.SelectedIndex == 4)
                 {
                     // PolyphonyRNN
-                    string dataDir = ComDatas._oConfManager._oOption._sMegentaDataFolder;
+                    string dataDir = ComDatas._oConfManager._oOption._sMagentaDataFolder;
                     if (!File.Exists(dataDir + "\\polyphony_rnn.mag"))
                     {
                         throw new MagentaException(string.Format(MagentaException.DF_MSG_NOT_LEARN_DATA, "polyphony_rnn.mag"), MessageBoxIcon.Exclamation);
                     }
 
-                    using (var writer = new StreamWriter(ComDatas._oConfManager._oOption._sMegentaExecFolder + "\\go.bat", false, oUTF8))
+                    using (var writer = new StreamWriter(ComDatas._oConfManager._oOption._sMagentaExecFolder + "\\go.bat", false, oUTF8))
                     {
                         // Same conversion as the other RNN types, e.g. 4 gives 64 steps.
                         int steps = (int)numericUpDownNumStep.Value * 16;
@@ -1419,7 +1419,7 @@ namespace MuLogical
                         {
                             writer.WriteLine("--inject_primer_during_generation=False ^");
                             writer.WriteLine("--num_steps=" + steps + " ^");
-                            string sFirstMelo = ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
+                            string sFirstMelo = ComDatas._oConfManager._oOption._sMagentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
                             writer.WriteLine("--primer_midi=\"" + sFirstMelo + "\" ^");
                             writer.WriteLine("--condition_on_primer=False");
                         }
@@ -1429,13 +1429,13 @@ namespace MuLogical
                 else if (comboBoxType.SelectedIndex == 5)
                 {
                     // PianorollRNN
-                    string dataDir = ComDatas._oConfManager._oOption._sMegentaDataFolder;
+                    string dataDir = ComDatas._oConfManager._oOption._sMagentaDataFolder;
                     if (!File.Exists(dataDir + "\\pianoroll_rnn_nade.mag"))
                     {
                         throw new MagentaException(string.Format(MagentaException.DF_MSG_NOT_LEARN_DATA, "pianoroll_rnn_nade.mag"), MessageBoxIcon.Exclamation);
                     }
 
-                    using (var writer = new StreamWriter(ComDatas._oConfManager._oOption._sMegentaExecFolder + "\\go.bat", false, oUTF8))
+                    using (var writer = new StreamWriter(ComDatas._oConfManager._oOption._sMagentaExecFolder + "\\go.bat", false, oUTF8))
                     {
                         int steps = (int)numericUpDownNumStep.Value * 16;
                         writer.WriteLine("pianoroll_rnn_nade_generate ^");
@@ -1459,7 +1459,7 @@ namespace MuLogical
                         }
                         else
                         {
-                            string sFirstMelo = ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
+                            string sFirstMelo = ComDatas._oConfManager._oOption._sMagentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
                             writer.WriteLine("--primer_midi=\"" + sFirstMelo + "\"");
                         }
                     }
@@ -1470,7 +1470,7 @@ namespace MuLogical
                 {
                     // PerformanceRNN
                     string conf = comboBoxConfig.Text;
-                    string dataDir = ComDatas._oConfManager._oOption._sMegentaDataFolder;
+                    string dataDir = ComDatas._oConfManager._oOption._sMagentaDataFolder;
 
                     if (conf == "performance")
                     {
@@ -1515,7 +1515,7 @@ namespace MuLogical
                         }
                     }
 
-                    using (var writer = new StreamWriter(ComDatas._oConfManager._oOption._sMegentaExecFolder + "\\go.bat", false, oUTF8))
+                    using (var writer = new StreamWriter(ComDatas._oConfManager._oOption._sMagentaExecFolder + "\\go.bat", false, oUTF8))
                     {
                         writer.WriteLine("performance_rnn_generate ^");
                         if (numericUpDownBeamSize.Value != 1)
@@ -1549,7 +1549,7 @@ namespace MuLogical
                         }
                         else
                         {
-                            string sFirstMelo = ComDatas._oConfManager._oOption._sMegentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
+                            string sFirstMelo = ComDatas._oConfManager._oOption._sMagentaFirstMeloFolder + "\\" + listBoxFirstMelo.SelectedItem.ToString();
                             writer.WriteLine("--primer_midi=\"" + sFirstMelo + "\"");
                         }
                     }
@@ -1559,20 +1559,20 @@ namespace MuLogical
                 // This second script only switches to the configured drive, changes into the
                 // generator folder and activates its Python environment. Each run overwrites the
                 // file in the application folder.
-                using (var writer = new StreamWriter(ComDatas._sAppDir + "\\magenteExec.bat", false, oUTF8))
+                using (var writer = new StreamWriter(ComDatas._sAppDir + "\\magentaExec.bat", false, oUTF8))
                 {
                     // Backslashes are stripped so that a value like "D:\" becomes the bare drive
                     // command "D:". cmd's "cd" does not change drive on its own, so this line must
                     // come before the "cd".
-                    string drive = ComDatas._oConfManager._oOption._sMegentaDrive.Replace("\\", "");
+                    string drive = ComDatas._oConfManager._oOption._sMagentaDrive.Replace("\\", "");
                     writer.WriteLine(drive);
-                    writer.WriteLine("cd " + ComDatas._oConfManager._oOption._sMegentaExecFolder);
+                    writer.WriteLine("cd " + ComDatas._oConfManager._oOption._sMagentaExecFolder);
                     writer.WriteLine("magenta-env\\Scripts\\activate");
                 }
                 // "/k" keeps the console open after the script ends, so the user can keep typing
                 // generator commands there. WaitForExit blocks this dialog's UI thread until that
                 // console window is closed.
-                Process hProcess = Process.Start(new ProcessStartInfo("cmd.exe", "/k \"\"" + ComDatas._sAppDir + "\\magenteExec.bat\"\""));
+                Process hProcess = Process.Start(new ProcessStartInfo("cmd.exe", "/k \"\"" + ComDatas._sAppDir + "\\magentaExec.bat\"\""));
                 hProcess.WaitForExit();
                 hProcess.Close();
 

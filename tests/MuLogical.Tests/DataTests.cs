@@ -68,7 +68,7 @@ namespace MuLogical.Tests
                     oConf._oOption._usTimeBase = 240;
                     oConf._oOption._sCultureName = "en-US";
                     oConf._oOption._oVstPluginDirList.Add(Path.Combine(_oApp._sWorkDir, "vst"));
-                    oConf._oOption._sMegentaFirstMeloFolder = "melo";
+                    oConf._oOption._sMagentaFirstMeloFolder = "melo";
                     oConf._oSysDataList.Add(new ConfSysData { _sName = "GM Reset", _sData = "F0-7E-7F-09-01-F7" });
                     XmlTextWriter oWriter = null;
                     oConf.write(ref oWriter, ConfManager.EnConfType.EnConfType_Option);
@@ -78,7 +78,7 @@ namespace MuLogical.Tests
                     oRead.read();
                     Assert.Equal(240, oRead._oOption._usTimeBase);
                     Assert.Equal("en-US", oRead._oOption._sCultureName);
-                    Assert.Equal("melo", oRead._oOption._sMegentaFirstMeloFolder);
+                    Assert.Equal("melo", oRead._oOption._sMagentaFirstMeloFolder);
                     Assert.Equal(new[] { Path.Combine(_oApp._sWorkDir, "vst") }, oRead._oOption._oVstPluginDirList);
                     ConfSysData oSysData = oRead._oSysDataList.Single(o => o._sName == "GM Reset");
                     Assert.Equal("F0-7E-7F-09-01-F7", oSysData._sData);

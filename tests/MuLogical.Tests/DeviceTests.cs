@@ -147,14 +147,14 @@ namespace MuLogical.Tests
         public void MagentaRunListsItsGeneratedFiles()
         {
             ConfOption oOption = ComDatas._oConfManager._oOption;
-            oOption._sMegentaExecFolder = Path.Combine(_oApp._sWorkDir, "magenta");
-            oOption._sMegentaDataFolder = Path.Combine(_oApp._sWorkDir, "magenta-data");
-            oOption._sMegentaFirstMeloFolder = Path.Combine(_oApp._sWorkDir, "magenta-melo");
-            foreach (string sDir in new[] { oOption._sMegentaExecFolder, oOption._sMegentaDataFolder, oOption._sMegentaFirstMeloFolder })
+            oOption._sMagentaExecFolder = Path.Combine(_oApp._sWorkDir, "magenta");
+            oOption._sMagentaDataFolder = Path.Combine(_oApp._sWorkDir, "magenta-data");
+            oOption._sMagentaFirstMeloFolder = Path.Combine(_oApp._sWorkDir, "magenta-melo");
+            foreach (string sDir in new[] { oOption._sMagentaExecFolder, oOption._sMagentaDataFolder, oOption._sMagentaFirstMeloFolder })
             {
                 Directory.CreateDirectory(sDir);
             }
-            File.WriteAllText(Path.Combine(oOption._sMegentaDataFolder, "basic_rnn.mag"), "");
+            File.WriteAllText(Path.Combine(oOption._sMagentaDataFolder, "basic_rnn.mag"), "");
             string[] sOutputFiles = null;
             _oApp.Ui(() => _oApp.runModal(() => _oApp.click("toolStripMenuMagenta"), oForm =>
             {
