@@ -194,6 +194,18 @@ namespace MuLogicalWpf
             _isListViewSelectSet = false;
         }
         /// <summary>
+        /// 表示済みならサイズを合わせてノートとレーンを描画
+        /// </summary>
+        private void paintCanvas()
+        {
+            if (canvasNote.ActualWidth != 0)
+            {
+                setSizeSet();
+                paintNoteCanvas();
+                paintEffectCanvas();
+            }
+        }
+        /// <summary>
         /// サイズ設定
         /// </summary>
         private void setSizeSet()
@@ -258,12 +270,7 @@ namespace MuLogicalWpf
             }
             // 描画中はスクロールバー等の変更イベントで描画し直さない
             _isLoad = false;
-            if (canvasNote.ActualWidth != 0)
-            {
-                setSizeSet();
-                paintNoteCanvas();
-                paintEffectCanvas();
-            }
+            paintCanvas();
             // 編集後の再描画でも一覧を合わせる
             setFirstListViewEvnt();
             _isLoad = true;
@@ -1018,12 +1025,7 @@ namespace MuLogicalWpf
                 if (_isLoad == false) { return; }
                 if (_oDawFile == null) { return; }
                 setRateFromComboBox(comboBoxRate);
-                if (canvasNote.ActualWidth != 0)
-                {
-                    setSizeSet();
-                    paintNoteCanvas();
-                    paintEffectCanvas();
-                }
+                paintCanvas();
             }
             catch (Exception ex)
             {
@@ -1040,12 +1042,7 @@ namespace MuLogicalWpf
             try
             {
                 setRateHorizontal(_iRateHorizontal + 25, buttonPlus, buttonMinus);
-                if (canvasNote.ActualWidth != 0)
-                {
-                    setSizeSet();
-                    paintNoteCanvas();
-                    paintEffectCanvas();
-                }
+                paintCanvas();
             }
             catch (Exception ex)
             {
@@ -1062,12 +1059,7 @@ namespace MuLogicalWpf
             try
             {
                 setRateHorizontal(_iRateHorizontal - 25, buttonPlus, buttonMinus);
-                if (canvasNote.ActualWidth != 0)
-                {
-                    setSizeSet();
-                    paintNoteCanvas();
-                    paintEffectCanvas();
-                }
+                paintCanvas();
             }
             catch (Exception ex)
             {
@@ -1085,12 +1077,7 @@ namespace MuLogicalWpf
             {
                 if (_isLoad == false) { return; }
                 if (_oDawFile == null) { return; }
-                if (canvasNote.ActualWidth != 0)
-                {
-                    setSizeSet();
-                    paintNoteCanvas();
-                    paintEffectCanvas();
-                }
+                paintCanvas();
             }
             catch (Exception ex)
             {
