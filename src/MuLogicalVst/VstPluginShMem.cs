@@ -18,6 +18,7 @@ namespace MuLogicalVst
         private const int VST_SH_NAME_SIZE = 256;
         private const int VST_SH_MEM_SIZE = 4096; // 共有メモリのビューサイズ
         private const uint PAGE_READWRITE = 0x0004;
+        private static readonly UIntPtr INVALID_HANDLE_VALUE = IntPtr.Size == 8 ? new UIntPtr(ulong.MaxValue) : new UIntPtr(uint.MaxValue); // ファイルなし(-1)
         private const uint SECTION_MAP_WRITE = 0x0002;
         private const uint SECTION_MAP_READ = 0x0004;
 
@@ -517,7 +518,7 @@ namespace MuLogicalVst
                 // VST演奏データ
                 //-------------------------------
                 _ipPlayHandle = CreateFileMapping( // ファイルのハンドル(ファイル確保はしない)
-                IntPtr.Size == 8 ? new UIntPtr(ulong.MaxValue) : new UIntPtr(uint.MaxValue),
+                INVALID_HANDLE_VALUE,
                 IntPtr.Zero, // セキュリティ NULL
                 PAGE_READWRITE, // ページ保護属性
                 0, // ビューシリアルサイズ上位
@@ -534,7 +535,7 @@ namespace MuLogicalVst
                 // VST初期化・オーディオファイル読み込みデータ
                 //-------------------------------
                 _ipDataHandle = CreateFileMapping( // ファイルのハンドル(ファイル確保はしない)
-                IntPtr.Size == 8 ? new UIntPtr(ulong.MaxValue) : new UIntPtr(uint.MaxValue),
+                INVALID_HANDLE_VALUE,
                 IntPtr.Zero, // セキュリティ NULL
                 PAGE_READWRITE, // ページ保護属性
                 0, // ビューシリアルサイズ上位
@@ -552,7 +553,7 @@ namespace MuLogicalVst
                 // VSTイベントデータ
                 //-------------------------------
                 _ipEvntHandle = CreateFileMapping( // ファイルのハンドル(ファイル確保はしない)
-                IntPtr.Size == 8 ? new UIntPtr(ulong.MaxValue) : new UIntPtr(uint.MaxValue),
+                INVALID_HANDLE_VALUE,
                 IntPtr.Zero, // セキュリティ NULL
                 PAGE_READWRITE, // ページ保護属性
                 0, // ビューシリアルサイズ上位
