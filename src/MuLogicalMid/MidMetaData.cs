@@ -17,7 +17,7 @@ namespace MuLogicalMid
         public uint _uiTempo
         {
             // _uiTempo is in beats per minute. _uiTempoSec is the matching microseconds per
-            // quarter note, kept in step by this setter.
+            // quarter note, kept in step by this setter; unpack keeps the read value in it.
             get { return _uiTempoP; }
             set
             {
@@ -28,7 +28,7 @@ namespace MuLogicalMid
             }
         }
         /// <summary>
-        /// Read-only. The only way to change it is by assigning _uiTempo.
+        /// Read-only. From outside, the only way to change it is by assigning _uiTempo.
         /// </summary>
         public uint _uiTempoSec
         {
@@ -94,6 +94,7 @@ namespace MuLogicalMid
                 _stOffset._usFf = oMid._stOffset._usFf;
                 // テンポ
                 _uiTempo = oMid._uiTempo;
+                _uiTempoSecP = oMid._uiTempoSecP;
                 // 拍子
                 _stRhythm._usNumerator = oMid._stRhythm._usNumerator;
                 _stRhythm._usDenominator = oMid._stRhythm._usDenominator;
@@ -411,9 +412,10 @@ namespace MuLogicalMid
             // place.
             if (uiTempo != 0)
             {
-                // Integer division truncates. For example, 461538 µs becomes 130 BPM, and packing
-                // 130 gives back 461538.
+                // Integer division truncates the shown BPM. For example, 500001 µs becomes 119
+                // BPM; the read microseconds stay in _uiTempoSec for playback and packing.
                 _uiTempo = 60000000 / uiTempo;
+                _uiTempoSecP = uiTempo;
             }
         }
 
@@ -422,11 +424,11 @@ namespace MuLogicalMid
         /// </summary>
         private void _packTempo()
         {
-            // Converts BPM back to microseconds per quarter note. For example, 120 gives 500000.
-            uint uiTempo = 60000000 / _uiTempo;
+            // Microseconds per quarter note: the read value, or the one the _uiTempo setter
+            // computed. For example, 120 gives 500000.
+            uint uiTempo = _uiTempoSec;
             byte[] byTempo = BitConverter.GetBytes(uiTempo);
-            // The result is reduced to 3 bytes via convertByte. Because of the integer division, a
-            // round trip can change the stored microseconds.
+            // The result is reduced to 3 bytes via convertByte.
             _bDataBytes = MuLogical.ComUtil.convertByte(byTempo,3);
         }
 
@@ -435,15 +437,15 @@ namespace MuLogicalMid
         /// </summary>
         private void _unpackOffset()
         {
-            // Bytes are mapped in reverse: index 4 is hours and index 0 is the last field.
+            // Bytes are in SMF order: hours, minutes, seconds, frames, subframes.
             // _packOffset mirrors this exactly.
             if (_bDataBytes.Length == 5)
             {
-                _stOffset._usHr = (ushort)(_bDataBytes[4]);
-                _stOffset._usMn = (ushort)(_bDataBytes[3]);
+                _stOffset._usHr = (ushort)(_bDataBytes[0]);
+                _stOffset._usMn = (ushort)(_bDataBytes[1]);
                 _stOffset._usSe = (ushort)(_bDataBytes[2]);
-                _stOffset._usFr = (ushort)(_bDataBytes[1]);
-                _stOffset._usFf = (ushort)(_bDataBytes[0]);
+                _stOffset._usFr = (ushort)(_bDataBytes[3]);
+                _stOffset._usFf = (ushort)(_bDataBytes[4]);
             }
         }
 
@@ -453,11 +455,11 @@ namespace MuLogicalMid
         private void _packOffset()
         {
             _bDataBytes = new byte[5];
-            _bDataBytes[4] = (byte)(_stOffset._usHr);
-            _bDataBytes[3] = (byte)(_stOffset._usMn);
+            _bDataBytes[0] = (byte)(_stOffset._usHr);
+            _bDataBytes[1] = (byte)(_stOffset._usMn);
             _bDataBytes[2] = (byte)(_stOffset._usSe);
-            _bDataBytes[1] = (byte)(_stOffset._usFr);
-            _bDataBytes[0] = (byte)(_stOffset._usFf);
+            _bDataBytes[3] = (byte)(_stOffset._usFr);
+            _bDataBytes[4] = (byte)(_stOffset._usFf);
         }
 
         /// <summary>

@@ -56,6 +56,42 @@ namespace MuLogical.Tests
         }
 
         [Fact]
+        public void SmfOffsetAndTempoKeepTheirStoredBytes()
+        {
+            _oApp.Ui(() =>
+            {
+                // テンポ 500001μs (119.9998 BPM)、SMPTEオフセット 1時2分3秒4フレーム5サブフレーム
+                byte[] bTrck = { 0x00, 0xFF, 0x51, 0x03, 0x07, 0xA1, 0x21,
+                                 0x00, 0xFF, 0x54, 0x05, 0x01, 0x02, 0x03, 0x04, 0x05,
+                                 0x00, 0xFF, 0x2F, 0x00 };
+                byte[] bHead = { 0x4D, 0x54, 0x68, 0x64, 0, 0, 0, 6, 0, 1, 0, 1, 0x01, 0xE0,
+                                 0x4D, 0x54, 0x72, 0x6B, 0, 0, 0, (byte)bTrck.Length };
+                string sPath = Path.Combine(_oApp._sWorkDir, "offset.mid");
+                File.WriteAllBytes(sPath, bHead.Concat(bTrck).ToArray());
+                DawFile oRead = new DawFile(false);
+                long lSeek = 0;
+                using (BinaryReader oReader = new BinaryReader(File.OpenRead(sPath)))
+                {
+                    oRead.read(new FileInfo(sPath), oReader, MidDefs.EnFileType.EnFileType_Mid, ref lSeek);
+                }
+                MidMetaData oOffset = oRead._oTrckDataList.SelectMany(t => t._oMidMetaList).Cast<MidMetaData>()
+                    .Single(m => m._enMetaType == MidDefs.EnMetaType.EnMetaType_Offset);
+                Assert.Equal(new[] { 1, 2, 3, 4, 5 }, new[] { oOffset._stOffset._usHr, oOffset._stOffset._usMn,
+                    oOffset._stOffset._usSe, oOffset._stOffset._usFr, oOffset._stOffset._usFf }.Select(u => (int)u));
+                Assert.Equal(500001u, oRead._oTempoList.Single()._uiTempoSec);
+
+                string sSave = Path.Combine(_oApp._sWorkDir, "offset2.mid");
+                using (BinaryWriter oWriter = new BinaryWriter(File.Create(sSave)))
+                {
+                    oRead.write(oWriter, MidDefs.EnFileType.EnFileType_Mid);
+                }
+                string sSaved = System.BitConverter.ToString(File.ReadAllBytes(sSave));
+                Assert.Contains("FF-51-03-07-A1-21", sSaved);
+                Assert.Contains("FF-54-05-01-02-03-04-05", sSaved);
+            });
+        }
+
+        [Fact]
         public void OptionAndSysDataAreWrittenAndReadBack()
         {
             _oApp.Ui(() =>
